@@ -82,7 +82,7 @@ public class sinperkit : MonoBehaviour
 		btnHealthHeight = SH*0.043f;
 		btnHealthX = SH*0.17f;
 		btnHealthY = SH*0.025f;
-        playerprop.playerHealth = 1000;
+        PlayerProperties.playerHealth = 1000;
 		Time.timeScale=1;
 		PlayerPrefs.SetInt ("scr", 0);
 		PlayerPrefs.SetString("cubecollider","true");
@@ -102,7 +102,7 @@ public class sinperkit : MonoBehaviour
 		if(PlayerPrefs.GetInt("healthless")==1||PlayerPrefs.GetInt("damage")==1){				
                // This drain is per frame, not per second: at 60 fps it removes 19.5 per second, so
                // 1000 health lasts about 51 seconds.
-               playerprop.playerHealth-=0.325f;
+               PlayerProperties.playerHealth-=0.325f;
 				damageGO.SetActive(true);
 			}
 			else
@@ -140,20 +140,20 @@ public class sinperkit : MonoBehaviour
 		// At exactly 1000 the bar uses the initial 100 of 100, so full width. Below that it scales
 		// by 1000: with SH = 720, btnHealthWidth = 360, a full bar is about 232 px and health 500
 		// gives about 116 px.
-		if(playerprop.playerHealth==1000)
+		if(PlayerProperties.playerHealth==1000)
 		{
 			newBarWidth = currentHealth/100 * btnHealthWidth/1.5515f;
 		}
 		else
 		{
-			currentHealth=playerprop.playerHealth;
+			currentHealth=PlayerProperties.playerHealth;
 			newBarWidth = currentHealth/1000 * btnHealthWidth/1.5515f;
 		}
 		if (isPaused)
 			 		{
 						// The pause menu is drawn only while alive; at zero health the lose path
 						// below takes over.
-						if(playerprop.playerHealth>0)
+						if(PlayerProperties.playerHealth>0)
 						{
 							Time.timeScale = 0.0f;
 					DrawPauseDialog();
@@ -161,7 +161,7 @@ public class sinperkit : MonoBehaviour
 			 		}
 			 		// This runs on every GUI pass while the condition holds, rescheduling YouLosed
 			 		// each time. Invoke runs on scaled time, so it stalls while timeScale is 0.
-			 		if(playerprop.playerHealth<=0||timeUp)
+			 		if(PlayerProperties.playerHealth<=0||timeUp)
 			 		{
 					 	chkYouLose=true;
 						Invoke("YouLosed",2.5f);	
@@ -259,7 +259,7 @@ public class sinperkit : MonoBehaviour
 						}
 					}
 							
-		 			if(!isPaused&&!missionfailed&&playerprop.playerHealth>0){
+		 			if(!isPaused&&!missionfailed&&PlayerProperties.playerHealth>0){
 					if(chkYouLose)
 					{
 			GUI.DrawTexture(new Rect(SW*0.001f,SH*0.165f,SW*1f,SH*0.13f),YouLose);
@@ -268,7 +268,7 @@ public class sinperkit : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width-170,Screen.height-310,Screen.height*0.17f, Screen.height*0.17f),snipper);
 					
 					GUI.DrawTexture(new Rect(btnHealthX,btnHealthY*0.6f, btnHealthWidth*.98f, btnHealthHeight+Screen.height*0.035f),clockBG);
-					if (playerprop.playerHealth >= 0) 
+					if (PlayerProperties.playerHealth >= 0) 
 					GUI.DrawTexture(new Rect(SH*0.246475f,btnHealthY+btnHealthY*0.93f, newBarWidth, btnHealthHeight-btnHealthHeight*0.77f ),clockFG);
 					GUI.DrawTexture(new Rect(Screen.width*0.445f,Screen.height*0.024f,Screen.width*0.15f , Screen.height*0.13f),cash);
 				// The score shows the scr pref, which Start and every restart or exit set to 0.
@@ -278,23 +278,23 @@ public class sinperkit : MonoBehaviour
 			
 			// While the banner is shown, wave1 is scheduled on every GUI pass; the first call due
 			// clears it about 3 seconds in, and later calls repeat the same flag changes.
-			if(chkwave1&&!isPaused&&!timeUp&&playerprop.playerHealth>0){
+			if(chkwave1&&!isPaused&&!timeUp&&PlayerProperties.playerHealth>0){
 				
 				GUI.DrawTexture(new Rect(SW*0.1f,SH*0.185f,SH*1.5f,SH*0.6f),twave1);
 				Invoke("wave1",3);
 			}
 			
-			if(chkwave2&&!isPaused&&!timeUp&&playerprop.playerHealth>0){
+			if(chkwave2&&!isPaused&&!timeUp&&PlayerProperties.playerHealth>0){
 				GUI.DrawTexture(new Rect(SW*0.1f,SH*0.185f,SH*1.5f,SH*0.6f),twave2);
 				Invoke("wave2",3);
 			}
-			if(chkwave3&&!isPaused&&!timeUp&&playerprop.playerHealth>0){
+			if(chkwave3&&!isPaused&&!timeUp&&PlayerProperties.playerHealth>0){
 			
 				GUI.DrawTexture(new Rect(SW*0.1f,SH*0.185f,SH*1.5f,SH*0.6f),twave3);
 				Invoke("wave3",3);
 			}
 			
-			if(playerprop.playerHealth>0&&!timeUp){
+			if(PlayerProperties.playerHealth>0&&!timeUp){
 			// Escape also pauses; on Android the back key reports as Escape.
 			if (GUI.Button (new Rect (SW*0.01f,SH*0.015f, SH*0.14f, SH*0.14f), string.Empty, guiSkin.customStyles [6])||Input.GetKeyDown(KeyCode.Escape)) {
 				if(PlayerPrefs.GetString("SoundOn")=="True")

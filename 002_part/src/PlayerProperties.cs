@@ -1,11 +1,11 @@
 using UnityEngine;
 
-public class playerprop : MonoBehaviour 
+public class PlayerProperties : MonoBehaviour 
 {
 	GUISkin guiSkin;
-	GameObject GunTT;
-	GameObject GunMachine;
-	GameObject RL;
+	public GameObject GunTT;
+	public GameObject GunMachine;
+	public GameObject RL;
 	int playerAmmos;
 	int playerArmorPower;
 	int playerGernadesHave;
@@ -51,7 +51,7 @@ public class playerprop : MonoBehaviour
 		print ("savePlayerProperties");
 	}
 	
-	void loadPlayerProperties()
+	public void loadPlayerProperties()
 	{
 
 		// Any value but 2 or 1, including a missing key read as 0, is stored as 1; no gun is
