@@ -34,6 +34,8 @@ namespace UnityEngine
 		public static void Key(KeyCode key) { keys.Add(key); }
 		public static void Look(float dx, float dy) { look = new Vector2(dx, dy); }
 
+		public static IEnumerable<GameObject> Objects() { return Engine.objects.Where(g => g.activeInHierarchy).ToList(); }
+
 		public static void Frames(int count)
 		{
 			for (int i = 0; i < count && !QuitRequested; i++) Engine.Frame();
@@ -45,13 +47,14 @@ namespace UnityEngine
 			if (Out != null) Out.WriteLine(line);
 		}
 
-		// Back to a fresh start, as a new run of the player: no scene, time at 0, no saved prefs.
+		// Back to a fresh start, as a new run of the player: no scene, time at 0, prefs read back
+		// from the last Save.
 		public static void Reset()
 		{
 			Engine.Clear();
 			Time.time = 0f; Time.timeScale = 1f; Time.deltaTime = 0f;
 			AudioListener.volume = 1f;
-			PlayerPrefs.DeleteAll();
+			PlayerPrefs.Reload();
 			click = null; touches.Clear(); keys.Clear(); look = Vector2.zero;
 			Events.Clear(); Errors.Clear(); Drawn = new List<GuiCall>();
 			QuitRequested = false;
@@ -393,6 +396,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
 		public static void DeleteAll() { values = new Dictionary<string, object>(); }
+		internal static void Reload() { values = null; }
 
 		public static void Save()
 		{
