@@ -33,7 +33,8 @@ public static class Play
 	public static void Seconds(float seconds) { Host.Frames((int)Math.Ceiling(seconds / Host.FrameSeconds)); }
 	public static bool Shows(string content) { return Host.Drawn.Any(c => c.Content == content); }
 	public static GuiCall Drawn(string content) { return Host.Drawn.First(c => c.Content == content || c.Style == content); }
-	public static string Label(string style) { return Host.Drawn.First(c => c.Kind == "Label" && c.Style == style).Content.Trim('"'); }
+	public static string Label(string style) { return Labels(style)[0]; }
+	public static string[] Labels(string style) { return Host.Drawn.Where(c => c.Kind == "Label" && c.Style == style).Select(c => c.Content.Trim('"')).ToArray(); }
 
 	// Clicks the centre of the button drawn last frame with this style or texture, for one frame.
 	public static void Press(string button)
@@ -46,4 +47,51 @@ public static class Play
 	public static void Key(KeyCode key) { Host.Key(key); Host.Frames(1); }
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 	public static bool Heard(string line) { return Host.Events.Contains(line); }
+}
+
+// The street level's player: aiming with the mouse look and firing with a touch on the fire button.
+public static class Street
+{
+	public const string Pause = "custom6", Resume = "custom3", Restart = "custom23", PauseMenu = "custom2";
+	public const string Pistol = "custom20", Rocket = "custom21", MachineGun = "custom19";
+
+	public static Transform Player { get { return Play.Find("Player").transform; } }
+	public static PlayerFire Fire { get { return Play.Find("Player").GetComponent<PlayerFire>(); } }
+
+	// Turns the view, through MouseLock, towards a point for the next frame.
+	public static void AimAt(Vector3 point)
+	{
+		var d = point - Player.position;
+		float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg;
+		float up = Mathf.Atan2(d.y, (float)Math.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
+		var e = Player.eulerAngles;
+		float turn = ((yaw - e.y) % 360 + 540) % 360 - 180, pitch = up + (e.x > 180 ? e.x - 360 : e.x);
+		float sensitivity = Player.GetComponent<MouseLock>().sensitivityX;
+		Host.Look(turn / sensitivity, pitch / sensitivity);
+	}
+
+	// One frame with a finger on the fire button.
+	public static void Shoot()
+	{
+		Host.Touch(Scenes.Width - Scenes.Height * 0.13f, Scenes.Height * 0.79f);
+		Host.Frames(1);
+	}
+
+	public static void ShootAt(string target)
+	{
+		AimAt(Play.Find(target).transform.position);
+		Shoot();
+	}
+
+	// Fires at the nearest living enemy each frame until the condition holds or time runs out.
+	public static void FightUntil(Func<bool> done, float seconds = 120f)
+	{
+		for (int frame = 0; frame < seconds / Host.FrameSeconds && !done(); frame++)
+		{
+			var target = Host.Objects().Where(g => g.tag.StartsWith("level1") && g.animation != null && !g.animation.IsPlaying("Daying_on_belt"))
+				.OrderBy(g => Vector3.Distance(g.transform.position, Player.position)).FirstOrDefault();
+			if (target != null) AimAt(target.transform.position);
+			Shoot();
+		}
+	}
 }

@@ -255,6 +255,7 @@ public virtual void Start () {
 	
 	currentwave = 1;
 	PlayerPrefs.SetInt("scr" , 0);
+	bestScore = PlayerPrefs.GetInt("bestScore");
 	PlayerPrefs.SetInt("radaractivedeactive",0);
 	rlGunBurst = 4 ;
 	PlayerPrefs.SetInt("crl" ,0);

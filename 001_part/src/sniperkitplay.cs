@@ -60,6 +60,7 @@ public class sniperkitplay : MonoBehaviour {
 		btnHealthX = (int)(SH *0.17f);
 		btnHealthY = (int)(SH *0.065f);
 		Time.timeScale = 1;
+		bestScore = PlayerPrefs.GetInt("bestScore");
 	}
 	
 	public void Update()
