@@ -133,9 +133,11 @@ public static class Scenes
 	}
 
 	// An enemy's health bar, out of the 3 hits its counter starts with.
-	static void Bar<T>(GameObject enemy) where T : MonoBehaviour
+	static T Bar<T>(GameObject enemy) where T : MonoBehaviour
 	{
-		Set(Add<T>(enemy), "maxHealth", 3f);
+		var bar = Add<T>(enemy);
+		Set(bar, "maxHealth", 3f);
+		return bar;
 	}
 
 	static GameObject Target(string name, string tag, Vector3 position, Transform parent, bool active = true)
@@ -206,7 +208,7 @@ public static class Scenes
 		Bar<meshcolor4>(se4.gameObject);
 		var se1 = Enemy<SEAIgroup1>(level, "SE1", "level1SE1", new Vector3(0, 1, 15), w1, true);
 		se1.nextenemy = pe1;
-		Bar<meshcolor>(se1.gameObject);
+		se1.hbs = Bar<meshcolor>(se1.gameObject);
 		Enemy<SEAIgroup4>(level, "SE2", "level1SE2", new Vector3(8, 1, 15), w1, true).nextenemy = pe2;
 		var se3 = Enemy<SEAIgroup3>(level, "SE3", "level1SE3", new Vector3(-8, 1, 15), w1, true);
 		se3.nextenemy = pe3; se3.nextenemy2 = se4.gameObject;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Scene 0: levelselection, sharebutton and the ad scripts.
-public class MenuTests
+public class MenuTests : GameTest
 {
 	const string PlayButton = "custom12", MoreGames = "custom14", SoundOn = "custom17", SoundOff = "custom13";
 	const string Back = "custom10", StartMission = "custom11", QuitYes = "custom15", QuitNo = "custom16";

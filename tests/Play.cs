@@ -9,6 +9,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// A test fails when a script threw in its run, as the engine would only have logged it.
+public abstract class GameTest : IDisposable
+{
+	public void Dispose() { Assert.Empty(Host.Errors); }
+}
+
 public static class Play
 {
 	// The scripts' statics as a new process has them; Unity keeps them across scene loads only.

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Scene 1: PlayerFire with PlayerProperties and its guns, the HUD, waves and panels.
-public class StreetLevelTests
+public class StreetLevelTests : GameTest
 {
 	static int Score { get { return PlayerPrefs.GetInt("scr"); } }
 
