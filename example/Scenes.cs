@@ -234,6 +234,9 @@ public static class Scenes
 		Target("PE8", "level1PE8", new Vector3(15, 1, 0), w3);
 	}
 
+	// The sniper rifle's bullet prefab, fired by the host at what the player aims at.
+	public static GameObject SniperBullet;
+
 	public static void SniperLevel()
 	{
 		var prefabs = Obj("Prefabs", Vector3.zero, null, active: false);
@@ -241,15 +244,15 @@ public static class Scenes
 		Add<CharacterController>(player);
 		Add<Camera>(player);
 		var level = Common(player, prefabs);
-		var bullet = Prefab(prefabs, "SniperBullet");
-		Add<SphereCollider>(bullet).radius = 0.05f;
-		Add<Rigidbody>(bullet).useGravity = false;
-		Add<AS_Bullet>(bullet);
+		SniperBullet = Prefab(prefabs, "SniperBullet");
+		Add<SphereCollider>(SniperBullet).radius = 0.05f;
+		Add<Rigidbody>(SniperBullet).useGravity = false;
+		Add<AS_Bullet>(SniperBullet);
 
 		var hud = Obj("SniperKit", Vector3.zero);
 		Add<AudioSource>(hud);
 		var kit = Add<sinperkit>(hud);
-		kit.damageGO = level.damage;
+		kit.damageGO = Obj("playerDamage", Vector3.zero, null, active: false);
 		kit.model = Obj("model", new Vector3(0, 8, 40), null, active: false);
 		kit.enemiesCollection = new[] { Obj("wave2", Vector3.zero, active: false), Obj("wave3", Vector3.zero, active: false) };
 		FillObjects(kit);
@@ -259,12 +262,12 @@ public static class Scenes
 		Enemy<Level1StaticEnemyAI1>(level, "Level1StaticEnemy", "staticenemy", new Vector3(0, 1, 40), wave1, false);
 		Enemy<StaticEnemyAIgroup1>(level, "StaticEnemyGroup1", "staticenemy", new Vector3(-6, 1, 60), wave1, false);
 		Enemy<StaticEnemyAIgroup2>(level, "StaticEnemyGroup2", "staticenemy2", new Vector3(12, 1, 60), wave1, false);
-		Enemy<StaticEnemyAI1>(level, "StaticEnemy", "enemy", new Vector3(-12, 1, 60), wave1, false);
+		Enemy<StaticEnemyAI1>(level, "StaticEnemy", "enemy", new Vector3(-12, 1, 44), wave1, false);
 		Transform w2 = kit.enemiesCollection[0].transform, w3 = kit.enemiesCollection[1].transform;
 		Enemy<StaticEnemyAIgroup3>(level, "StaticEnemyGroup3", "staticenemy3", new Vector3(-20, 1, 70), w2, false);
 		Enemy<StaticEnemyAIgroup4>(level, "StaticEnemyGroup4", "staticenemy4", new Vector3(20, 1, 70), w2, false);
 		Enemy<StaticEnemyAIgroup5>(level, "StaticEnemyGroup5", "staticenemy5", new Vector3(0, 1, 80), w2, false);
-		Enemy<SandbagEnemyAI>(level, "SandbagEnemy", "enemy2", new Vector3(-30, 1, 80), w2, false);
+		Enemy<SandbagEnemyAI>(level, "SandbagEnemy", "enemy2", new Vector3(-20, 1, 40), w2, false);
 		Add<SphereCollider>(Obj("Soldier", new Vector3(30, 1, 80), w2, "enemy3"));
 		Enemy<StaticEnemyAIgroup6>(level, "StaticEnemyGroup6", "staticenemy7", new Vector3(-25, 1, 90), w3, false);
 		Enemy<StaticEnemyAIgroup7>(level, "StaticEnemyGroup7", "staticenemy8", new Vector3(25, 1, 90), w3, false);

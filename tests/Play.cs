@@ -101,3 +101,23 @@ public static class Street
 		}
 	}
 }
+
+// The sniper level: the host fires the rifle's bullet prefab at what the player aims at, from
+// close by so that nothing else is in the way.
+public static class Sniper
+{
+	public const string Pause = "custom6", Resume = "custom3", Restart = "custom23", Menu = "custom2";
+
+	public static void ShootAt(string target, int hits = 1)
+	{
+		for (int i = 0; i < hits; i++)
+		{
+			var from = Play.Find("Player").transform.position;
+			var to = Play.Find(target).transform.position;
+			var direction = (to - from).normalized;
+			var bullet = (GameObject)UnityEngine.Object.Instantiate(Scenes.SniperBullet, to - direction * 2, Quaternion.LookRotation(direction));
+			bullet.rigidbody.velocity = direction * 600;
+			for (int frame = 0; frame < 30 && bullet != null; frame++) Host.Frames(1);
+		}
+	}
+}

@@ -89,10 +89,12 @@ public class sniperkitplay : MonoBehaviour {
 
 		if(isPaused == true )
 		{
-			// This check guards only the next line, so pausing freezes time only while alive.
+			// The pause dialog shows, and time freezes, only while alive.
 			if(PlayerProperties.playerHealth > 0)
-			
+			{
 			Time.timeScale = 0;
+			DrawPauseDialog();
+			}
 		}
 		
 		// Runs on every GUI pass while dead, keeping time frozen and redrawing the game-over

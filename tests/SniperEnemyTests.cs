@@ -1,0 +1,49 @@
+using UnityEngine;
+using Xunit;
+
+// Scene 2's enemies: Level1StaticEnemyAI1, StaticEnemyAI1 and the StaticEnemyAIgroup scripts.
+public class SniperEnemyTests : GameTest
+{
+	static float Distance(string name) { return Vector3.Distance(Play.Find(name).transform.position, Play.Find("Player").transform.position); }
+
+	[Fact]
+	public void AnEnemyInRangeChasesAttacksSetsHealthlessAndPopsItsScoreAsItsKeyFalls()
+	{
+		Play.Start(2);
+		Play.Frames(1);
+		float start = Distance("Level1StaticEnemy");
+		Play.Seconds(1f);
+		Assert.True(Distance("Level1StaticEnemy") < start);
+		Play.Seconds(8f);
+		Assert.True(Distance("Level1StaticEnemy") <= 5f);
+		Assert.Equal(1, PlayerPrefs.GetInt("healthless"));
+		Assert.True(PlayerProperties.playerHealth < 1000f);
+		var enemy = Play.Find("Level1StaticEnemy").GetComponent<Level1StaticEnemyAI1>();
+		Assert.Equal("", enemy.enemyscore.text);
+		Sniper.ShootAt("Level1StaticEnemy");
+		Play.Frames(1);
+		Assert.Equal("+100", enemy.enemyscore.text);
+		Play.Seconds(1.6f);
+		Assert.Equal("", enemy.enemyscore.text);
+	}
+
+	[Fact]
+	public void AGroupEnemyWaitsForItsFlagAndStaticEnemyAI1HurtsThePlayerInRange()
+	{
+		Play.Start(2);
+		Play.Frames(1);
+		float start = Distance("StaticEnemyGroup1");
+		float far = Distance("StaticEnemy");
+		Play.Seconds(1f);
+		Assert.Equal(start, Distance("StaticEnemyGroup1"), 3);
+		Assert.Equal(far, Distance("StaticEnemy"), 3);
+		PlayerPrefs.SetInt("enemy2active", 1);
+		Play.Find("StaticEnemy").transform.position = new Vector3(0, 1, 8);
+		Play.Seconds(1f);
+		Assert.True(Distance("StaticEnemyGroup1") < start);
+		Assert.True(Distance("StaticEnemy") <= 5f);
+		float health = PlayerProperties.playerHealth;
+		Play.Seconds(1f);
+		Assert.True(health - PlayerProperties.playerHealth >= 0.8f * 30);
+	}
+}
