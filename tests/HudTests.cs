@@ -19,8 +19,8 @@ public class HudTests : GameTest
 		Assert.Equal(new[] { 76.8f - 96, 720 - 76.8f - 96, 192, 192 }, new[] { background.x, background.y, background.width, background.height });
 		var blips = Host.Drawn.Where(c => c.Content == "blipChasing").Select(c => c.Rect).ToList();
 		Assert.Equal(2, blips.Count);
-		Assert.Contains(blips, b => Mathf.Abs(b.x - 76.8f) < 0.01f && Mathf.Abs(b.y - 643.2f) < 0.01f);
-		Assert.Contains(blips, b => Mathf.Abs(b.x - (76.8f + 10 * 0.3f)) < 0.01f && Mathf.Abs(b.y - 643.2f) < 0.01f);
+		Assert.Contains(blips, b => System.Math.Abs(b.x - 76.8f) < 0.01f && System.Math.Abs(b.y - 643.2f) < 0.01f);
+		Assert.Contains(blips, b => System.Math.Abs(b.x - (76.8f + 10 * 0.3f)) < 0.01f && System.Math.Abs(b.y - 643.2f) < 0.01f);
 	}
 
 	[Fact]

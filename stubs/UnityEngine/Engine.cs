@@ -328,15 +328,11 @@ namespace UnityEngine
 		public static int height = 720;
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Menu = 319 }
-
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
-		public TouchPhase phase;
 	}
 
 	public static class Input
@@ -345,7 +341,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			current = Host.touches.Select((t, i) => new Touch { fingerId = i, position = t.position, phase = TouchPhase.Stationary }).ToList();
+			current = Host.touches.Select(t => new Touch { position = t.position }).ToList();
 			for (int i = Host.touches.Count - 1; i >= 0; i--)
 			{
 				var t = Host.touches[i];
@@ -389,10 +385,8 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+		public static int GetInt(string key) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : 0; }
+		public static string GetString(string key) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
 		public static void DeleteAll() { values = new Dictionary<string, object>(); }
@@ -409,8 +403,6 @@ namespace UnityEngine
 	// Reads the blank placeholder PNGs that ship in Resources/ beside the build.
 	public static class Resources
 	{
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			var file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".png");

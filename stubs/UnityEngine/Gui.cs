@@ -76,10 +76,8 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, Name(image), null); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Record("Texture", position, Name(image), null); }
-		public static void Label(Rect position, string text) { Label(position, text, null); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, "\"" + text + "\"", style); }
 
-		public static bool Button(Rect position, string text) { return Button(position, text, null); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed("Button", position, "\"" + text + "\"", style); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return Pressed("Button", position, Name(image), style); }
 

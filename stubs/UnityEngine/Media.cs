@@ -35,7 +35,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
@@ -58,7 +58,7 @@ namespace UnityEngine
 			get
 			{
 				if (!playing) return false;
-				if (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever || speed == 0f) return true;
+				if (wrapMode == WrapMode.Loop || wrapMode == WrapMode.ClampForever || speed == 0f) return true;
 				return (Time.time - startTime) * Math.Abs(speed) < length;
 			}
 		}

@@ -106,17 +106,12 @@ namespace UnityEngine
 		public Vector3 normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.rigidbody; } }
 	}
 
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 point;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.rigidbody; } }
 	}
 
 	public static class LayerMask
@@ -174,8 +169,8 @@ namespace UnityEngine
 				}
 				body.position = start + step.normalized * hit.distance;
 				body.velocity = Vector3.zero;
-				Send(body.gameObject, new Collision { collider = hit.collider, point = hit.point });
-				Send(hit.collider.gameObject, new Collision { collider = own, point = hit.point });
+				Send(body.gameObject, new Collision { collider = hit.collider });
+				Send(hit.collider.gameObject, new Collision { collider = own });
 			}
 		}
 
