@@ -97,7 +97,6 @@ namespace UnityEngine
 
 		internal static void Added(MonoBehaviour script)
 		{
-			script.order = sequence++;
 			scripts.Add(script);
 			if (!loading) Awake(script);
 		}
@@ -268,9 +267,9 @@ namespace UnityEngine
 			var copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name) { tag = source.tag, layer = source.layer };
 			copy.SetActive(source.activeSelf);
 			map[source] = copy; map[source.transform] = copy.transform;
+			copy.transform.parent = parent;
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localRotation = source.transform.localRotation;
-			if (parent != null) { copy.transform.parent = parent; copy.transform.localPosition = source.transform.localPosition; copy.transform.localRotation = source.transform.localRotation; }
 			foreach (var c in source.components.Where(c => !(c is Transform)).ToList())
 			{
 				var made = (Component)c.CloneShallow();
@@ -389,7 +388,6 @@ namespace UnityEngine
 		public static string GetString(string key) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
-		public static void DeleteAll() { values = new Dictionary<string, object>(); }
 		internal static void Reload() { values = null; }
 
 		public static void Save()
