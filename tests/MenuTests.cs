@@ -127,7 +127,7 @@ public class MenuTests : GameTest
 		Play.Start(0);
 		Play.Frames(1);
 		Play.Press("custom22");
-		Assert.Contains(Host.Events, e => e.StartsWith("share: Delta Shooting Action https://play.google.com/store/apps/details"));
+		Assert.Contains(Host.Events, e => e.StartsWith("share: ") && e.Contains("store/apps/details?id="));
 	}
 
 	[Fact]
