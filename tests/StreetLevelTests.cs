@@ -27,8 +27,8 @@ public class StreetLevelTests : GameTest
 		Assert.Equal(0f, AudioListener.volume);
 		// PlayerProperties starts after PlayerFire, the order they were added in.
 		Assert.Equal(1000f, PlayerProperties.playerHealth);
-		Assert.True(Play.Find("GunMachine").activeSelf);
-		Assert.Null(Play.Find("GunTT"));
+		Assert.True(Play.Find("GunTT").activeSelf);
+		Assert.Null(Play.Find("GunMachine"));
 	}
 
 	[Fact]

@@ -56,12 +56,12 @@ public class PlayerProperties : MonoBehaviour
 
 		// Any value but 2 or 1, including a missing key read as 0, is stored as 1; no gun is
 		// activated this time.
-		if(PlayerPrefs.GetInt("SelectedGun")==2)
+		if(PlayerPrefs.GetInt("SelectedGun")==1)
 		{
 	   		
 			GunTT.SetActive(true);
 		}
-		else if(PlayerPrefs.GetInt("SelectedGun")==1)
+		else if(PlayerPrefs.GetInt("SelectedGun")==2)
 		{
 			
 			
