@@ -110,10 +110,10 @@ public static class Scenes
 
 	// An enemy soldier: its body, a death clip longer than the 3.55 s before it is removed, and
 	// the objects its AI script points at.
-	static T Enemy<T>(Level level, string name, string tag, Vector3 position, Transform parent, bool capsule, bool active = true) where T : MonoBehaviour
+	static T Enemy<T>(Level level, string name, string tag, Vector3 position, Transform parent, bool active = true) where T : MonoBehaviour
 	{
 		var go = Obj(name, position, parent, tag, active);
-		if (capsule) Add<CapsuleCollider>(go); else Add<SphereCollider>(go).radius = 0.6f;
+		Add<CapsuleCollider>(go);
 		Add<Rigidbody>(go);
 		Clips(go, ("Daying_on_belt", 4f));
 		Add<AudioSource>(go);
@@ -201,16 +201,16 @@ public static class Scenes
 
 		var pe1 = Target("PE1", "level1PE1", new Vector3(-5, 1, 16), w1, false);
 		Bar<meshcolor1>(pe1);
-		var pe2 = Enemy<SEAIgroup2>(level, "PE2", "level1PE2", new Vector3(12, 1, 18), w1, true, false).gameObject;
+		var pe2 = Enemy<SEAIgroup2>(level, "PE2", "level1PE2", new Vector3(12, 1, 18), w1, false).gameObject;
 		var pe3 = Target("PE3", "level1PE3", new Vector3(-12, 1, 18), w1, false);
 		Bar<meshcolor7>(pe3);
-		var se4 = Enemy<SEAIgroup5>(level, "SE4", "level1SE4", new Vector3(4, 1, 22), w1, true, false);
+		var se4 = Enemy<SEAIgroup5>(level, "SE4", "level1SE4", new Vector3(4, 1, 22), w1, false);
 		Bar<meshcolor4>(se4.gameObject);
-		var se1 = Enemy<SEAIgroup1>(level, "SE1", "level1SE1", new Vector3(0, 1, 15), w1, true);
+		var se1 = Enemy<SEAIgroup1>(level, "SE1", "level1SE1", new Vector3(0, 1, 15), w1);
 		se1.nextenemy = pe1;
 		se1.hbs = Bar<meshcolor>(se1.gameObject);
-		Enemy<SEAIgroup4>(level, "SE2", "level1SE2", new Vector3(8, 1, 15), w1, true).nextenemy = pe2;
-		var se3 = Enemy<SEAIgroup3>(level, "SE3", "level1SE3", new Vector3(-8, 1, 15), w1, true);
+		Enemy<SEAIgroup4>(level, "SE2", "level1SE2", new Vector3(8, 1, 15), w1).nextenemy = pe2;
+		var se3 = Enemy<SEAIgroup3>(level, "SE3", "level1SE3", new Vector3(-8, 1, 15), w1);
 		se3.nextenemy = pe3; se3.nextenemy2 = se4.gameObject;
 		Bar<meshcolor6>(se3.gameObject);
 		Add<CapsuleCollider>(Obj("LampPost", new Vector3(-6, 1, -6), w1, "Metal"));
@@ -221,21 +221,18 @@ public static class Scenes
 		var pe5 = Target("PE5", "level1PE5", new Vector3(14, 1, -18), w2, false);
 		Bar<meshcolor9>(pe5);
 		var pe6 = Target("PE6", "level1PE6", new Vector3(-14, 1, -18), w2, false);
-		var se5 = Enemy<SEAIgroup6>(level, "SE5", "level1SE5", new Vector3(0, 1, -15), w2, true);
+		var se5 = Enemy<SEAIgroup6>(level, "SE5", "level1SE5", new Vector3(0, 1, -15), w2);
 		se5.nextenemy = pe4;
 		Bar<meshcolor5>(se5.gameObject);
-		se4.nextenemy = Enemy<SEAIgroup7>(level, "SE6", "level1SE6", new Vector3(10, 1, -15), w2, true, false).gameObject;
+		se4.nextenemy = Enemy<SEAIgroup7>(level, "SE6", "level1SE6", new Vector3(10, 1, -15), w2, false).gameObject;
 		var se6 = se4.nextenemy.GetComponent<SEAIgroup7>();
 		se6.nextenemy = pe5; se6.nextenemy2 = pe6;
 		Bar<meshcolor11>(se6.gameObject);
 
 		var pe7 = Target("PE7", "level1PE7", new Vector3(-16, 1, 5), w3, false);
-		Enemy<SEAIgroup8>(level, "SE7", "level1SE7", new Vector3(-15, 1, 0), w3, true).nextenemy = pe7;
+		Enemy<SEAIgroup8>(level, "SE7", "level1SE7", new Vector3(-15, 1, 0), w3).nextenemy = pe7;
 		Target("PE8", "level1PE8", new Vector3(15, 1, 0), w3);
 	}
-
-	// The sniper rifle's bullet prefab, fired by the host at what the player aims at.
-	public static GameObject SniperBullet;
 
 	public static void SniperLevel()
 	{
@@ -243,15 +240,16 @@ public static class Scenes
 		var player = Player(new Vector3(0, 1, 0));
 		Add<CharacterController>(player);
 		Add<Camera>(player);
+		Add<MouseLock>(player);
 		var level = Common(player, prefabs);
-		SniperBullet = Prefab(prefabs, "SniperBullet");
-		Add<SphereCollider>(SniperBullet).radius = 0.05f;
-		Add<Rigidbody>(SniperBullet).useGravity = false;
-		Add<AS_Bullet>(SniperBullet);
 
 		var hud = Obj("SniperKit", Vector3.zero);
 		Add<AudioSource>(hud);
 		var kit = Add<sinperkit>(hud);
+		kit.bullet = Prefab(prefabs, "SniperBullet");
+		Add<SphereCollider>(kit.bullet).radius = 0.05f;
+		Add<Rigidbody>(kit.bullet).useGravity = false;
+		Add<AS_Bullet>(kit.bullet);
 		kit.damageGO = Obj("playerDamage", Vector3.zero, null, active: false);
 		kit.model = Obj("model", new Vector3(0, 8, 40), null, active: false);
 		kit.enemiesCollection = new[] { Obj("wave2", Vector3.zero, active: false), Obj("wave3", Vector3.zero, active: false) };
@@ -259,18 +257,18 @@ public static class Scenes
 
 		// Tagged with the AS_Bullet counters they stand for.
 		var wave1 = Obj("wave1", Vector3.zero).transform;
-		Enemy<Level1StaticEnemyAI1>(level, "Level1StaticEnemy", "staticenemy", new Vector3(0, 1, 40), wave1, false);
-		Enemy<StaticEnemyAIgroup1>(level, "StaticEnemyGroup1", "staticenemy", new Vector3(-6, 1, 60), wave1, false);
-		Enemy<StaticEnemyAIgroup2>(level, "StaticEnemyGroup2", "staticenemy2", new Vector3(12, 1, 60), wave1, false);
-		Enemy<StaticEnemyAI1>(level, "StaticEnemy", "enemy", new Vector3(-12, 1, 44), wave1, false);
+		Enemy<Level1StaticEnemyAI1>(level, "Level1StaticEnemy", "staticenemy", new Vector3(0, 1, 40), wave1);
+		Enemy<StaticEnemyAIgroup1>(level, "StaticEnemyGroup1", "staticenemy", new Vector3(-6, 1, 60), wave1);
+		Enemy<StaticEnemyAIgroup2>(level, "StaticEnemyGroup2", "staticenemy2", new Vector3(12, 1, 60), wave1);
+		Enemy<StaticEnemyAI1>(level, "StaticEnemy", "enemy", new Vector3(-12, 1, 36), wave1);
 		Transform w2 = kit.enemiesCollection[0].transform, w3 = kit.enemiesCollection[1].transform;
-		Enemy<StaticEnemyAIgroup3>(level, "StaticEnemyGroup3", "staticenemy3", new Vector3(-20, 1, 70), w2, false);
-		Enemy<StaticEnemyAIgroup4>(level, "StaticEnemyGroup4", "staticenemy4", new Vector3(20, 1, 70), w2, false);
-		Enemy<StaticEnemyAIgroup5>(level, "StaticEnemyGroup5", "staticenemy5", new Vector3(0, 1, 80), w2, false);
-		Enemy<SandbagEnemyAI>(level, "SandbagEnemy", "enemy2", new Vector3(-20, 1, 40), w2, false);
-		Add<SphereCollider>(Obj("Soldier", new Vector3(30, 1, 80), w2, "enemy3"));
-		Enemy<StaticEnemyAIgroup6>(level, "StaticEnemyGroup6", "staticenemy7", new Vector3(-25, 1, 90), w3, false);
-		Enemy<StaticEnemyAIgroup7>(level, "StaticEnemyGroup7", "staticenemy8", new Vector3(25, 1, 90), w3, false);
+		Enemy<StaticEnemyAIgroup3>(level, "StaticEnemyGroup3", "staticenemy3", new Vector3(-20, 1, 70), w2);
+		Enemy<StaticEnemyAIgroup4>(level, "StaticEnemyGroup4", "staticenemy4", new Vector3(20, 1, 70), w2);
+		Enemy<StaticEnemyAIgroup5>(level, "StaticEnemyGroup5", "staticenemy5", new Vector3(0, 1, 80), w2);
+		Enemy<SandbagEnemyAI>(level, "SandbagEnemy", "enemy2", new Vector3(-20, 1, 40), w2);
+		Target("Soldier", "enemy3", new Vector3(30, 1, 80), w2);
+		Enemy<StaticEnemyAIgroup6>(level, "StaticEnemyGroup6", "staticenemy7", new Vector3(-25, 1, 90), w3);
+		Enemy<StaticEnemyAIgroup7>(level, "StaticEnemyGroup7", "staticenemy8", new Vector3(25, 1, 90), w3);
 	}
 
 	static void SniperKitHud()

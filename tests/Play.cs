@@ -102,22 +102,19 @@ public static class Street
 	}
 }
 
-// The sniper level: the host fires the rifle's bullet prefab at what the player aims at, from
-// close by so that nothing else is in the way.
+// The sniper level: the player aims with the mouse look and presses sinperkit's fire button, then
+// waits for the bullet to land.
 public static class Sniper
 {
-	public const string Pause = "custom6", Resume = "custom3", Restart = "custom23", Menu = "custom2";
+	public const string Pause = "custom6", Resume = "custom3", Restart = "custom23", Menu = "custom2", Fire = "custom9";
 
 	public static void ShootAt(string target, int hits = 1)
 	{
 		for (int i = 0; i < hits; i++)
 		{
-			var from = Play.Find("Player").transform.position;
-			var to = Play.Find(target).transform.position;
-			var direction = (to - from).normalized;
-			var bullet = (GameObject)UnityEngine.Object.Instantiate(Scenes.SniperBullet, to - direction * 2, Quaternion.LookRotation(direction));
-			bullet.rigidbody.velocity = direction * 600;
-			for (int frame = 0; frame < 30 && bullet != null; frame++) Host.Frames(1);
+			Street.AimAt(Play.Find(target).transform.position);
+			Play.Press(Fire);
+			for (int frame = 0; frame < 30 && Host.Objects().Any(g => g.name == "SniperBullet(Clone)"); frame++) Host.Frames(1);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,10 +29,31 @@ public class SniperEnemyTests : GameTest
 	}
 
 	[Fact]
+	public void EnemiesShotToZeroPlayTheirDeathFreezeStopHurtingAndLeave()
+	{
+		Play.Start(2);
+		Play.Seconds(9f);
+		Assert.Equal(1, PlayerPrefs.GetInt("healthless"));
+		Sniper.ShootAt("Level1StaticEnemy", 3);
+		Sniper.ShootAt("StaticEnemy", 3);
+		var dying = new[] { "Level1StaticEnemy", "StaticEnemyGroup1", "StaticEnemy" }.Select(Play.Find).ToArray();
+		Assert.All(dying, g => Assert.True(g.animation.IsPlaying("Daying_on_belt")));
+		var place = dying[0].transform.position;
+		float health = PlayerProperties.playerHealth;
+		Play.Seconds(1f);
+		Assert.Equal(0, PlayerPrefs.GetInt("healthless"));
+		Assert.Equal(health, PlayerProperties.playerHealth);
+		Assert.Equal(place, dying[0].transform.position);
+		Play.Seconds(2.6f);
+		Assert.All(dying, g => Assert.True(g == null));
+	}
+
+	[Fact]
 	public void AGroupEnemyWaitsForItsFlagAndStaticEnemyAI1HurtsThePlayerInRange()
 	{
 		Play.Start(2);
 		Play.Frames(1);
+		Play.Find("StaticEnemy").transform.position = new Vector3(-12, 1, 44);
 		float start = Distance("StaticEnemyGroup1");
 		float far = Distance("StaticEnemy");
 		Play.Seconds(1f);

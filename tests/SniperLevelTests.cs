@@ -31,7 +31,7 @@ public class SniperLevelTests : GameTest
 	{
 		Play.Start(2);
 		Play.Frames(1);
-		var bullet = (GameObject)Object.Instantiate(Scenes.SniperBullet, new Vector3(0, 1, 5), Quaternion.identity);
+		var bullet = (GameObject)Object.Instantiate(Play.Find("SniperKit").GetComponent<sinperkit>().bullet, new Vector3(0, 1, 5), Quaternion.identity);
 		bullet.rigidbody.velocity = new Vector3(0, 0, -600);
 		Play.Frames(2);
 		Assert.True(bullet == null);
@@ -63,6 +63,12 @@ public class SniperLevelTests : GameTest
 		Assert.True(Play.Shows("twave3"));
 		Play.Seconds(3.1f);
 		Assert.NotNull(Play.Find("wave3"));
+		Play.Seconds(3.1f);
+		Assert.False(Play.Shows("AllClear"));
+		Sniper.ShootAt("StaticEnemyGroup6", 3);
+		Sniper.ShootAt("StaticEnemyGroup7", 3);
+		Assert.False(Play.Shows("AllClear"));
+		Play.Seconds(3.6f);
 		Assert.True(Play.Shows("AllClear"));
 		Assert.Equal("MORE LEVELS COMING SOON!", Play.Find("SniperKit").GetComponent<sinperkit>().morelevelscoming.text);
 		Play.Seconds(3.1f);

@@ -4,6 +4,7 @@ using UnityEngine;
 /// The sniper level's bullet. Each enemy has a static counter that starts at 3; a hit on an object
 /// whose tag is the counter's name without "power" lowers it by one, down to 0, and scores 100.
 /// A static enemy's counter is also stored in the key its StaticEnemyAIgroup script reads.
+/// At 0 every object with that tag dies as PlayerFire.checkHit kills a street enemy.
 /// sinperkit starts waves 2 and 3 when the counters reach 0 and sets them back to 3 on a restart.
 /// </summary>
 public class AS_Bullet : MonoBehaviour 
@@ -23,9 +24,13 @@ public class AS_Bullet : MonoBehaviour
 	public static int staticenemy7power = 3;
 	public static int staticenemy8power = 3;
 
+	// The tag of what this bullet hit.
+	string hitTag;
+
 	void OnCollisionEnter (Collision other)
 	{
 		string tag = other.gameObject.tag;
+		hitTag = tag;
 		if(tag=="enemy") enemypower = Hit(enemypower, null);
 		else if(tag=="enemy2") enemypower2 = Hit(enemypower2, null);
 		else if(tag=="enemy3") enemypower3 = Hit(enemypower3, null);
@@ -52,6 +57,14 @@ public class AS_Bullet : MonoBehaviour
 			PlayerPrefs.SetInt("scr", PlayerPrefs.GetInt("scr")+100);
 			if(healthKey!=null)
 				PlayerPrefs.SetInt(healthKey, power);
+			if(power==0)
+				foreach(GameObject enemy in GameObject.FindGameObjectsWithTag(hitTag))
+				{
+					enemy.animation["Daying_on_belt"].layer = 4;
+					enemy.animation.Play("Daying_on_belt");
+					enemy.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+					Destroy(enemy, 3.55f);
+				}
 		}
 		return power;
 	}

@@ -47,6 +47,7 @@ public class sinperkit : MonoBehaviour
 		int time2 ;
 		bool timeUp ;
     	public GameObject damageGO;
+		public GameObject bullet;
 		public Texture cash;
 		public AudioClip buttonClick;
 		public Texture timerclock;
@@ -264,7 +265,14 @@ public class sinperkit : MonoBehaviour
 					{
 			GUI.DrawTexture(new Rect(SW*0.001f,SH*0.165f,SW*1f,SH*0.13f),YouLose);
 					}
-                    GUI.Button(new Rect(Screen.width-170,Screen.height-160,SH*0.18f, SH*0.18f),"",guiSkin.customStyles[9]);
+                    if(GUI.Button(new Rect(Screen.width-170,Screen.height-160,SH*0.18f, SH*0.18f),"",guiSkin.customStyles[9]))
+					{
+						// One bullet from the main camera along its view, passing through the player's own collider.
+						GameObject shot=(GameObject)Instantiate(bullet,Camera.main.transform.position,Camera.main.transform.rotation);
+						shot.rigidbody.velocity=Camera.main.transform.forward*1000;
+						Physics.IgnoreCollision(shot.collider,Camera.main.collider);
+						Destroy(shot,2.5f);
+					}
 					GUI.DrawTexture(new Rect(Screen.width-170,Screen.height-310,Screen.height*0.17f, Screen.height*0.17f),snipper);
 					
 					GUI.DrawTexture(new Rect(btnHealthX,btnHealthY*0.6f, btnHealthWidth*.98f, btnHealthHeight+Screen.height*0.035f),clockBG);
