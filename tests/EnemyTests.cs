@@ -102,6 +102,23 @@ public class EnemyTests : GameTest
 		Assert.Equal(2, Host.Drawn.Count(c => c.Kind == "Scrollbar"));
 	}
 
+	[Fact]
+	public void PE2AttackingInRangeKeepsASingleFlameChain()
+	{
+		Play.Start(1);
+		Play.Frames(1);
+		PlayerFire.level1SE2health = 1;
+		Play.Frames(1);
+		Play.Find("PE2").transform.position = new Vector3(0, 1, 3);
+		int flames = 0;
+		for (int frame = 0; frame < 150; frame++)
+		{
+			Play.Frames(1);
+			flames += Host.Objects().Count(g => g.name == "flame(Clone)");
+		}
+		Assert.Equal(1, flames);
+	}
+
 	static GameObject Bullet(Vector3 from, Vector3 velocity)
 	{
 		var se1 = Play.Find("SE1").GetComponent<SEAIgroup1>();

@@ -68,4 +68,24 @@ public class SniperEnemyTests : GameTest
 		Play.Seconds(1f);
 		Assert.True(health - PlayerProperties.playerHealth >= 0.8f * 30);
 	}
+
+	[Fact]
+	public void EachEnemyAttackingInRangeKeepsASingleFlameChain()
+	{
+		Play.Start(2);
+		foreach (var wave in Play.Find("SniperKit").GetComponent<sinperkit>().enemiesCollection) wave.SetActive(true);
+		Play.Frames(1);
+		foreach (var key in new[] { "enemy2active", "enemy3", "enemy4", "enemy8" }) PlayerPrefs.SetInt(key, 1);
+		var enemies = new[] { "Level1StaticEnemy", "StaticEnemyGroup1", "StaticEnemyGroup2", "StaticEnemy", "StaticEnemyGroup3",
+			"StaticEnemyGroup4", "StaticEnemyGroup5", "StaticEnemyGroup6", "StaticEnemyGroup7" };
+		for (int i = 0; i < enemies.Length; i++)
+			Play.Find(enemies[i]).transform.position = new Vector3(3 * Mathf.Sin(i * 0.7f), 1, 3 * Mathf.Cos(i * 0.7f));
+		int flames = 0;
+		for (int frame = 0; frame < 180; frame++)
+		{
+			Play.Frames(1);
+			flames += Host.Objects().Count(g => g.name == "flame(Clone)");
+		}
+		Assert.Equal(enemies.Length, flames);
+	}
 }

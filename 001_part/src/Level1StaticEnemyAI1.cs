@@ -361,7 +361,10 @@ public class Level1StaticEnemyAI1 : MonoBehaviour
 		}
 		Invoke("BulletFire", 0);
 		model.GetComponent<Animation>().Play(attackAnim.name);
-		Invoke("Spark", 0.5f);
+		if (!IsInvoking("Spark"))
+		{
+			Invoke("Spark", 0.5f);
+		}
 		base.gameObject.GetComponent<Rigidbody>().useGravity = true;
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
 		if (model.GetComponent<Animation>().IsPlaying("hit1"))

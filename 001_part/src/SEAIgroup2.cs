@@ -311,7 +311,7 @@ public class SEAIgroup2 : MonoBehaviour {
 			Invoke ("BulletFire",0F);
 		
 		model.animation.Play(attackAnim.name);
-		Invoke("Spark",0.5f); 
+		if(!IsInvoking("Spark")) Invoke("Spark",0.5f); 
 		gameObject.rigidbody.useGravity = true;
 		model.animation[attackAnim.name].layer = 1;
 		
@@ -395,8 +395,8 @@ public class SEAIgroup2 : MonoBehaviour {
 		lazer = (GameObject)Instantiate( flame, flamePos.transform.position,flamePos.transform.rotation);	
 		// The flame object lives only a few microseconds, so it shows for about one frame.
 		Destroy (lazer, 7.0e-06f);	
-		// Each Spark reschedules itself every 25 s, on top of the 0.5 s call queued by every
-		// Attack.
+		// Each Spark reschedules itself every 25 s; Attack queues the first call only while none is
+		// pending.
 		Invoke("Spark", 25);
 	}
 

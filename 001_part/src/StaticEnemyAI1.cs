@@ -240,7 +240,10 @@ public class StaticEnemyAI1 : MonoBehaviour
 			Invoke("BulletFire", 0f);
 		}
 		model.GetComponent<Animation>().Play(attackAnim.name);
-		Invoke("Spark", 0.5f);
+		if (!IsInvoking("Spark"))
+		{
+			Invoke("Spark", 0.5f);
+		}
 		GetComponent<Rigidbody>().useGravity = true;
 		// After this, Play(runAnim) below stops only clips on the run animation's layer, so the
 		// attack clip keeps playing and the IsPlaying check further down still passes.
@@ -316,7 +319,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 	{
 		GameObject gameObject = UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
 		UnityEngine.Object.Destroy(gameObject, 7E-06f);
-		// Reschedules itself, so each started chain spawns a flame every 25 seconds.
+		// Reschedules itself, so once started it spawns a flame every 25 seconds.
 		Invoke("Spark", 25f);
 	}
 

@@ -318,7 +318,10 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 		// only nextFire spaces the shots.
 		Invoke("BulletFire", 0f);
 		model.GetComponent<Animation>().Play(attackAnim.name);
-		Invoke("Spark", 0.5f);
+		if (!IsInvoking("Spark"))
+		{
+			Invoke("Spark", 0.5f);
+		}
 		GetComponent<Rigidbody>().useGravity = true;
 		// On layer 1 the attack clip survives the Play(runAnim) below, which stops only clips on
 		// the run animation's layer.

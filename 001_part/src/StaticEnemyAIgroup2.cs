@@ -301,7 +301,7 @@ public class StaticEnemyAIgroup2 : MonoBehaviour {
 
 		model.animation.Play(attackAnim.name);
 
-		Invoke("Spark",0.5f);
+		if(!IsInvoking("Spark")) Invoke("Spark",0.5f);
 
 			gameObject.rigidbody.useGravity = true;
 

@@ -292,7 +292,7 @@ public class StaticEnemyAIgroup3 : MonoBehaviour
 		if (!(Time.time <= (float)stopMiniTankFireing))
 			Invoke("BulletFire", 0f);
 		model.animation.Play(attackAnim.name);
-		Invoke("Spark", 0.5f);
+		if (!IsInvoking("Spark")) Invoke("Spark", 0.5f);
 		gameObject.rigidbody.useGravity = true;
 		// Layer 1 lets the attack clip override layer-0 clips such as the run clip.
 		model.animation[attackAnim.name].layer = 1;

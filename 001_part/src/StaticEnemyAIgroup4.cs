@@ -252,7 +252,7 @@ public static int enemyActivationDistanceG1= 1001;
 
 		
 		model.animation.Play(attackAnim.name);
-		Invoke("Spark",0.5f);
+		if(!IsInvoking("Spark")) Invoke("Spark",0.5f);
 		gameObject.rigidbody.useGravity  = true;
 		
 		// Layer 1 lets the attack clip override the run clip played below on the lower layer;

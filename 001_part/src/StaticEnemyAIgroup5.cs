@@ -247,7 +247,7 @@ public void Attack()
 		
 		model.animation.Play (attackAnim.name);
 		
-		Invoke("Spark",0.5f);
+		if(!IsInvoking("Spark")) Invoke("Spark",0.5f);
 		
 		gameObject.rigidbody.useGravity = true;
 		// Layer 1 lets the attack clip take precedence over clips on the default layer.

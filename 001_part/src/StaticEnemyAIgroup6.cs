@@ -309,7 +309,7 @@ public class StaticEnemyAIgroup6 : MonoBehaviour
 
         model.animation.Play(attackAnim.name);
 
-        Invoke("Spark", .5f);
+        if (!IsInvoking("Spark")) Invoke("Spark", .5f);
         if (!gameObject.rigidbody.useGravity)
             gameObject.rigidbody.useGravity = true;
 

@@ -338,9 +338,12 @@ public class StaticEnemyAIgroup7 : MonoBehaviour
 				base.Invoke("BulletFire", 0f);
 			}
 			this.model.animation.Play(this.attackAnim.name);
-			// Spark reschedules itself every 25 s once started, and each Attack frame schedules
-			// another call.
-			base.Invoke("Spark", 0.5f);
+			// Spark reschedules itself every 25 s once started, so Attack starts it only while no
+			// call is pending.
+			if (!base.IsInvoking("Spark"))
+			{
+				base.Invoke("Spark", 0.5f);
+			}
 			this.gameObject.rigidbody.useGravity = true;
 			// Layer 1 lets the attack clip override the run clip on the lower layer; the
 			// out-of-range branch drops it back to -1.

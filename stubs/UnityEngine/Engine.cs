@@ -166,6 +166,11 @@ namespace UnityEngine
 			invokes.Add((target, method, Time.time + delay, sequence++));
 		}
 
+		internal static bool IsInvoking(MonoBehaviour target, string method)
+		{
+			return invokes.Any(i => i.target == target && i.method == method);
+		}
+
 		static void RunInvokes()
 		{
 			var due = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ThenBy(i => i.seq).ToList();
