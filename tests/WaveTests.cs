@@ -80,6 +80,9 @@ public class WaveTests : GameTest
 		Assert.NotNull(Play.Find("touchPad"));
 		Play.Seconds(2.1f);
 		Assert.True(PlayerFire.chkwave1);
+		// The five paused seconds queued no drain calls to fall due all at once.
+		Play.Seconds(4f);
+		Assert.True(PlayerProperties.playerHealth > 980f);
 
 		Play.Key(KeyCode.Escape);
 		Assert.True(PlayerFire.isPause);

@@ -288,7 +288,7 @@ public virtual void Start () {
 	currentHealth = 100;
 	// Health is kept on PlayerProperties, not here. OnGUI reads it every frame and playerbloodtex
 	// lowers it.
-	PlayerProperties.playerHealth = 100 ;
+	PlayerProperties.playerHealth = 1000 ;
 	
 	btnHealthWidth = (int)(SH* 0.5f) ;
 	btnHealthHeight = (int)(SH* 0.043f) ;
@@ -355,13 +355,13 @@ public virtual void loadResources()
 
 }
 /// <summary>
-/// Each frame schedules another playerbloodtex call 6 seconds later. Drain calls therefore begin 6
-/// s after start and then run once per frame, so health lost per second grows with frame rate: at
-/// 60 fps about 60 × 0.225 = 13.5 per second.
+/// Each frame out of pause schedules another playerbloodtex call 6 seconds later. Drain calls
+/// therefore begin 6 s after start and then run once per frame, so health lost per second grows with
+/// frame rate: at 60 fps about 60 × 0.225 = 13.5 per second.
 /// </summary>
 public virtual void Update(){
  
-	Invoke ("playerbloodtex", 6);
+	if (!isPause) Invoke ("playerbloodtex", 6);
 
 	
 }
