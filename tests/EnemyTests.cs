@@ -128,17 +128,20 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
-	public void AMiniTankBulletOnThePlayerCostsFiveAndShowsTheBloodOverlay()
+	public void AMiniTankBulletOnThePlayerCostsFiveAndFlashesTheBloodOverlay()
 	{
 		Play.Start(1);
 		Play.Frames(1);
-		Bullet(new Vector3(0, 1.5f, 5), new Vector3(0, 0, -155));
-		Play.Frames(3);
+		var shot = Bullet(new Vector3(0, 1.5f, 5), new Vector3(0, 0, -155));
+		for (int frame = 0; frame < 5 && PlayerProperties.playerHealth == 1000f; frame++) Play.Frames(1);
 		Assert.Equal(995f, PlayerProperties.playerHealth);
-		Assert.True(MIniTanksBulletCollision1.isDrawBloodTexture);
-		Bullet(new Vector3(0, 1.5f, 30), Vector3.zero);
-		Play.Frames(1);
 		Assert.Contains(Host.Drawn, c => c.Content == "aTexture" && c.Rect.width == Scenes.Width && c.Rect.height == Scenes.Height);
+		// The overlay goes a hundredth of a second later, with the bullet, though other bullets fly.
+		Bullet(new Vector3(0, 1.5f, 30), Vector3.zero);
+		Play.Frames(2);
+		Assert.True(shot == null);
+		Assert.False(MIniTanksBulletCollision1.isDrawBloodTexture);
+		Assert.DoesNotContain(Host.Drawn, c => c.Content == "aTexture");
 	}
 
 	[Fact]

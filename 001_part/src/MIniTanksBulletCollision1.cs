@@ -37,8 +37,8 @@ public class MIniTanksBulletCollision1 : MonoBehaviour
 			isDrawBloodTexture = true;
 			// Each hit on these tags costs the player 5 health.
 			PlayerProperties.playerHealth -= 5f;
-			Destroy(gameObject);
 			Invoke("falsify", 0.01f);
+			Destroy(gameObject, 0.01f);
 		}
 		else
 		{
