@@ -22,6 +22,11 @@ public class SniperKitHudTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Play.Frames(1);
 		Assert.True(Play.Shows("texFire"));
+		// The pause button also resumes.
+		Play.Press("texPaused");
+		Play.Frames(1);
+		Play.Press("texPaused");
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Theory]
@@ -31,7 +36,7 @@ public class SniperKitHudTests : GameTest
 	{
 		Play.Start(3);
 		PlayerPrefs.SetInt("bestScore", 1000);
-		Play.Frames(1);
+		Play.Key(KeyCode.Escape);
 		PlayerPrefs.SetInt("scr", best);
 		PlayerProperties.playerHealth = 0;
 		Play.Frames(1);
@@ -41,5 +46,6 @@ public class SniperKitHudTests : GameTest
 		Play.Press(button);
 		Assert.Equal(scene, Application.loadedLevel);
 		Assert.Equal(0, PlayerPrefs.GetInt("scr"));
+		Assert.False(sniperkitplay.isPaused);
 	}
 }

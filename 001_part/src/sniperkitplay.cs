@@ -147,6 +147,7 @@ public class sniperkitplay : MonoBehaviour {
 				audio.PlayOneShot(buttonClick,2);  
 					StartCoroutine(Load());
 				
+				isPaused = false;
 				PlayerPrefs.SetInt("scr",0);
 				
 				
@@ -190,7 +191,10 @@ public class sniperkitplay : MonoBehaviour {
 						if(isPaused == false)
 						isPaused = true;
 						else if (isPaused == true)
+						{
 						isPaused = false;
+						Time.timeScale = 1;
+						}
 					}
 					
 					
