@@ -85,6 +85,10 @@ public class EnemyTests : GameTest
 		// SE1 stands straight ahead: its bar is centred on the screen, above the middle.
 		Assert.Equal(Scenes.Width / 2 - 55, se1.Rect.x, 1);
 		Assert.True(se1.Rect.y < Scenes.Height / 2);
+		// Turned away, the enemies are behind the camera and no bar is drawn.
+		Host.Look(180f / Street.Player.GetComponent<MouseLock>().sensitivityX, 0);
+		Play.Frames(1);
+		Assert.DoesNotContain(Host.Drawn, c => c.Kind == "Scrollbar");
 	}
 
 	[Fact]

@@ -42,7 +42,8 @@ public class meshcolor : MonoBehaviour
         GUI.color = colorIn;
         // healthBarLeft / 2 is integer division (55), so the 100-px bar starts 55 px left of the
         // point. Screen y grows upward and GUI y downward, hence Screen.height - y.
-        GUI.HorizontalScrollbar(new Rect(screenPosition.x - healthBarLeft / 2, Screen.height - screenPosition.y - barTop, 100f, 0f), 0f, health, 0f, maxHealth);
+        if (screenPosition.z > 0)
+            GUI.HorizontalScrollbar(new Rect(screenPosition.x - healthBarLeft / 2, Screen.height - screenPosition.y - barTop, 100f, 0f), 0f, health, 0f, maxHealth);
     }
 
     public virtual void Main() => myCam = GameObject.Find("MainCamera");

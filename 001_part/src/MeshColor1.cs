@@ -39,7 +39,7 @@ public class meshcolor1 : MonoBehaviour
         health = PlayerFire.level1PE1health;
         GUI.color = colorIn;
         // Drawn only while "level1PE1activated" is 1; health is still read on every pass.
-        if (PlayerPrefs.GetInt("level1PE1activated") == 1)
+        if (PlayerPrefs.GetInt("level1PE1activated") == 1 && screenPosition.z > 0)
             GUI.HorizontalScrollbar(new Rect(screenPosition.x - healthBarLeft / 2, Screen.height - screenPosition.y - barTop, 100f, 0f), 0f, health, 0f, maxHealth);
     }
 

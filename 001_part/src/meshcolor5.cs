@@ -48,7 +48,8 @@ public class meshcolor5 : MonoBehaviour {
        // GUI y runs top-down and screen points bottom-up, so y is flipped: on a 600-pixel-high
        // screen, a point at y 400 gives a bar top of 199. The thumb covers health out of
        // maxHealth.
-       GUI.HorizontalScrollbar(new Rect (screenPosition.x - (healthBarLeft/2), Screen.height - screenPosition.y - barTop, 100, 0), 0, health, 0, maxHealth ); 
+       if (screenPosition.z > 0)
+           GUI.HorizontalScrollbar(new Rect (screenPosition.x - (healthBarLeft/2), Screen.height - screenPosition.y - barTop, 100, 0), 0, health, 0, maxHealth ); 
 
 
     }
