@@ -92,6 +92,14 @@ public class SniperLevelTests : GameTest
 		PlayerPrefs.SetInt("damage", 0);
 		Play.Frames(1);
 		Assert.Null(Play.Find("playerDamage"));
+		// Paused, neither the flag nor StaticEnemy in range drains health.
+		PlayerPrefs.SetInt("damage", 1);
+		Play.Find("StaticEnemy").transform.position = new Vector3(0, 1, 4);
+		Play.Press(Sniper.Pause);
+		float health = PlayerProperties.playerHealth;
+		Play.Seconds(2f);
+		Assert.Equal(health, PlayerProperties.playerHealth);
+		Assert.True(Play.Shows("pause"));
 	}
 
 	[Fact]
@@ -127,7 +135,6 @@ public class SniperLevelTests : GameTest
 		Play.Frames(1);
 		Sniper.ShootAt("StaticEnemy");
 		for (int frame = 0; frame < 120 * 60 && PlayerProperties.playerHealth > 0; frame++) Play.Frames(1);
-		// The lose banner is drawn only while health is above 0, so it never shows here.
 		Play.Seconds(2.6f);
 		Assert.True(Play.Shows("gameOver"));
 		Assert.Equal(100, PlayerPrefs.GetInt("bestScore"));

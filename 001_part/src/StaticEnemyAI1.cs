@@ -142,7 +142,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			model.GetComponent<Animation>().Stop();
 		}
-		else if (PlayerFire.isPause)
+		else if (PlayerFire.isPause || sinperkit.isPaused)
 		{
 			model.GetComponent<Animation>().Stop();
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;

@@ -102,7 +102,8 @@ public class sinperkit : MonoBehaviour
 		}
 		if(PlayerPrefs.GetInt("healthless")==1||PlayerPrefs.GetInt("damage")==1){				
                // This drain is per frame, not per second: at 60 fps it removes 19.5 per second, so
-               // 1000 health lasts about 51 seconds.
+               // 1000 health lasts about 51 seconds. It stops while paused.
+               if(!isPaused)
                PlayerProperties.playerHealth-=0.325f;
 				damageGO.SetActive(true);
 			}
@@ -260,11 +261,11 @@ public class sinperkit : MonoBehaviour
 						}
 					}
 							
-		 			if(!isPaused&&!missionfailed&&PlayerProperties.playerHealth>0){
-					if(chkYouLose)
+					if(chkYouLose&&!missionfailed)
 					{
 			GUI.DrawTexture(new Rect(SW*0.001f,SH*0.165f,SW*1f,SH*0.13f),YouLose);
 					}
+		 			if(!isPaused&&!missionfailed&&PlayerProperties.playerHealth>0){
                     if(GUI.Button(new Rect(Screen.width-170,Screen.height-160,SH*0.18f, SH*0.18f),"",guiSkin.customStyles[9]))
 					{
 						// One bullet from the main camera along its view, passing through the player's own collider.
