@@ -355,7 +355,7 @@ public class Level1StaticEnemyAI1 : MonoBehaviour
 	/// </summary>
 	public virtual void Attack()
 	{
-		if (model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("hit1"))
+		if (model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || model.GetComponent<Animation>().IsPlaying("hit1"))
 		{
 			return;
 		}

@@ -301,7 +301,7 @@ public class SEAIgroup1 : MonoBehaviour
 
 	public virtual void Attack()
 	{
-		if (!model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("Daying_on_back") && !model.animation.IsPlaying("hit1"))
+		if (!model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("Daying_on_back") && !model.animation.IsPlaying("MG_Die_on_back") && !model.animation.IsPlaying("hit1"))
 		{
 			// Queued every frame while in range; BulletFire's nextFire check still limits shots to
 			// one per 1.3 s.

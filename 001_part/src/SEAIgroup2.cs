@@ -304,7 +304,7 @@ public class SEAIgroup2 : MonoBehaviour {
 
 	public virtual void  Attack (){
 		// No attack while a death or hit animation plays.
-		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1") ) 
+		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("hit1") ) 
 			return;
 
 		if(Time.time > stopMiniTankFireing) 

@@ -316,7 +316,7 @@ public class SEAIgroup3 : MonoBehaviour
     public virtual void Attack()
     {
         // No attack while dying or during the hit reaction.
-        if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))
+        if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("hit1"))
             return;
 
         //Mission is running

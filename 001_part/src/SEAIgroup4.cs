@@ -244,7 +244,7 @@ public class SEAIgroup4 : MonoBehaviour {
     }
 	public virtual void Attack(){
 		if (model.animation.IsPlaying("Daying_on_belt") ||
-		    model.animation.IsPlaying("Daying_on_back")  ||
+		    model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back")  ||
 		    model.animation.IsPlaying("hit1") ){
 			return;
 		}

@@ -226,7 +226,7 @@ public class SEAIgroup5 : MonoBehaviour {
 	}
 	public void Attack(){
 		if (model.GetComponent<Animation>().IsPlaying("Daying_on_belt") 
-		   	|| model.GetComponent<Animation>().IsPlaying("Daying_on_back")
+		   	|| model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("MG_Die_on_back")
 		   	|| model.GetComponent<Animation>().IsPlaying("hit1")) return;
 		// Attack runs every frame while the player is in range, so a delayed BulletFire is queued
 		// every frame. The nextFire and stopMiniTankFireing checks are what keep the real fire

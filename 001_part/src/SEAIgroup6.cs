@@ -251,7 +251,7 @@ public class SEAIgroup6 : MonoBehaviour
 	}
 	
 	public virtual void  Attack (){
-		if(this.model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("hit1"))
+		if(this.model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || this.model.animation.IsPlaying("hit1"))
 			return;
 		// stopMiniTankFireing starts at 0, so firing is allowed until the first burst of 15 ends.
 		if(Time.time > stopMiniTankFireing)Invoke("BulletFire", 2.5f);

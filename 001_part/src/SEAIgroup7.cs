@@ -262,7 +262,7 @@ public class SEAIgroup7 : MonoBehaviour
     public virtual void Attack()
     {
         // No attack starts while a dying or hit clip is playing.
-        if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))
+        if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("hit1"))
             return;
         // stopMiniTankFireing is a whole-second Time.time deadline set by BulletFire after a
         // burst. The attack clip restarts only after it passes and while health is at least 1.

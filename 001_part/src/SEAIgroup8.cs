@@ -283,7 +283,7 @@ public GameObject damageGO;
 	
 	public virtual void Attack () {
 	
-			if(model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("hit1"))
+			if(model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || model.GetComponent<Animation>().IsPlaying("hit1"))
 			return;
 		// stopMiniTankFireing holds whole seconds, and firing resumes once Time.time passes it. A
 		// shot is queued 2.5 s ahead on every frame, and the nextFire check in BulletFire lets

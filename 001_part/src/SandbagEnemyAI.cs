@@ -192,7 +192,7 @@ public AnimationClip attackAnim;
 		if(Time.time > stopMiniTankFireing)
 		Invoke("BulletFire",0);
 			
-			if(model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("hit1"))
+			if(model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_on_back") || model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || model.GetComponent<Animation>().IsPlaying("hit1"))
 			return;
 		model.GetComponent<Animation>().Play(attackAnim.name);
 		

@@ -293,7 +293,7 @@ public class StaticEnemyAIgroup2 : MonoBehaviour {
 	{
 		// No firing while a dying or hit animation runs.
 		if(model.animation.IsPlaying("Daying_on_belt")||
-		   model.animation.IsPlaying("Daying_on_back")||
+		   model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back")||
 		   model.animation.IsPlaying("hit1"))
 		   return;
 

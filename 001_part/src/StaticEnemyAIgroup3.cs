@@ -285,7 +285,7 @@ public class StaticEnemyAIgroup3 : MonoBehaviour
 	{
 		// Set on every attack frame. It is cleared when the health key reaches 0.
 		PlayerPrefs.SetInt("healthless", 1);
-		if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))
+		if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("hit1"))
 			return;
 		// Fires only after a burst pause has ended. stopMiniTankFireing starts at 0, so the first
 		// burst is not delayed.

@@ -245,7 +245,7 @@ public static int enemyActivationDistanceG1= 1001;
 	public virtual void  Attack (){
 		// Set on every call, even when a death or hit clip makes Attack return early.
 		PlayerPrefs.SetInt("healthless",1);
-		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))  return ;
+		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("hit1"))  return ;
 		// stopMiniTankFireing holds whole seconds from the burst pause; before the first burst it
 		// is 0, so firing starts at once.
 		if(Time.time > stopMiniTankFireing) Invoke("BulletFire", 0);

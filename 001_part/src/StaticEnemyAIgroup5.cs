@@ -240,7 +240,7 @@ public void Attack()
 {
 	PlayerPrefs.SetInt("healthless",1);
 		
-		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back")  ||  model.animation.IsPlaying("hit1"))
+		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back")  ||  model.animation.IsPlaying("hit1"))
 		return;
 		if( Time.time > stopMiniTankFireing )
 		Invoke("BulletFire",0);

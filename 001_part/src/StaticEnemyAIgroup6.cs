@@ -296,7 +296,7 @@ public class StaticEnemyAIgroup6 : MonoBehaviour
         // Set on every attack frame and reset to 0 only when the enemy's health reaches 0.
         PlayerPrefs.SetInt("healthless", 1);
 
-        if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))
+        if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("hit1"))
         {
             return;
         }

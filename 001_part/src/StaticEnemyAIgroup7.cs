@@ -327,7 +327,7 @@ public class StaticEnemyAIgroup7 : MonoBehaviour
 	public virtual void Attack()
 	{
 		PlayerPrefs.SetInt("healthless", 1);
-		bool flag = this.model.animation.IsPlaying("Daying_on_belt") || this.model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("hit1");
+		bool flag = this.model.animation.IsPlaying("Daying_on_belt") || this.model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("MG_Die_on_back") || this.model.animation.IsPlaying("hit1");
 		if (!flag)
 		{
 			// stopMiniTankFireing holds a whole-second time stamp set by BulletFire; until it
