@@ -257,7 +257,7 @@ public virtual void Start () {
 	PlayerPrefs.SetInt("scr" , 0);
 	bestScore = PlayerPrefs.GetInt("bestScore");
 	PlayerPrefs.SetInt("radaractivedeactive",0);
-	rlGunBurst = 4 ;
+	rlGunBurst = 3 ;
 	PlayerPrefs.SetInt("crl" ,0);
 	PlayerPrefs.SetInt("RLscr" , 0) ;
 	PlayerPrefs.SetInt ("level1PE1activated", 0 ) ;

@@ -206,7 +206,7 @@ public class Radar : MonoBehaviour
 		}
 		else if (radarLocation == radarLocationValues.topCenter)
 		{
-			mapCenter = new Vector2(Screen.width / mapDrawPositionX, mapHeight / mapDrawPositionX);
+			mapCenter = new Vector2(Screen.width / 2f, mapHeight / mapDrawPositionX);
 		}
 		else if (radarLocation == radarLocationValues.topRight)
 		{
@@ -214,15 +214,15 @@ public class Radar : MonoBehaviour
 		}
 		else if (radarLocation == radarLocationValues.middleLeft)
 		{
-			mapCenter = new Vector2(mapWidth / mapDrawPositionX, Screen.height / mapDrawPositionX);
+			mapCenter = new Vector2(mapWidth / mapDrawPositionX, Screen.height / 2f);
 		}
 		else if (radarLocation == radarLocationValues.middleCenter)
 		{
-			mapCenter = new Vector2(Screen.width / mapDrawPositionX, Screen.height / mapDrawPositionX);
+			mapCenter = new Vector2(Screen.width / 2f, Screen.height / 2f);
 		}
 		else if (radarLocation == radarLocationValues.middleRight)
 		{
-			mapCenter = new Vector2(Screen.width - mapWidth / mapDrawPositionX, Screen.height / mapDrawPositionX);
+			mapCenter = new Vector2(Screen.width - mapWidth / mapDrawPositionX, Screen.height / 2f);
 		}
 		else if (radarLocation == radarLocationValues.bottomLeft)
 		{
@@ -232,7 +232,7 @@ public class Radar : MonoBehaviour
 		}
 		else if (radarLocation == radarLocationValues.bottomCenter)
 		{
-			mapCenter = new Vector2(Screen.width / mapDrawPositionX, Screen.height - mapHeight / mapDrawPositionX);
+			mapCenter = new Vector2(Screen.width / 2f, Screen.height - mapHeight / mapDrawPositionX);
 		}
 		else if (radarLocation == radarLocationValues.bottomRight)
 		{
