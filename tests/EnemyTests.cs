@@ -114,13 +114,7 @@ public class EnemyTests : GameTest
 		PlayerFire.level1SE2health = 1;
 		Play.Frames(1);
 		Play.Find("PE2").transform.position = new Vector3(0, 1, 3);
-		int flames = 0;
-		for (int frame = 0; frame < 150; frame++)
-		{
-			Play.Frames(1);
-			flames += Host.Objects().Count(g => g.name == "flame(Clone)");
-		}
-		Assert.Equal(1, flames);
+		Assert.Equal(1, Play.Spawned("flame(Clone)", 150));
 	}
 
 	static GameObject Bullet(Vector3 from, Vector3 velocity)

@@ -53,6 +53,19 @@ public static class Play
 	public static void Key(KeyCode key) { Host.Key(key); Host.Frames(1); }
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 	public static bool Heard(string line) { return Host.Events.Contains(line); }
+
+	// How many objects of this name stand after each of the next frames, added up: a flash that
+	// lasts one frame counts once.
+	public static int Spawned(string name, int frames)
+	{
+		int count = 0;
+		for (int frame = 0; frame < frames; frame++)
+		{
+			Host.Frames(1);
+			count += Host.Objects().Count(g => g.name == name);
+		}
+		return count;
+	}
 }
 
 // The street level's player: aiming with the mouse look and firing with a touch on the fire button.

@@ -80,12 +80,6 @@ public class SniperEnemyTests : GameTest
 			"StaticEnemyGroup4", "StaticEnemyGroup5", "StaticEnemyGroup6", "StaticEnemyGroup7" };
 		for (int i = 0; i < enemies.Length; i++)
 			Play.Find(enemies[i]).transform.position = new Vector3(3 * Mathf.Sin(i * 0.7f), 1, 3 * Mathf.Cos(i * 0.7f));
-		int flames = 0;
-		for (int frame = 0; frame < 180; frame++)
-		{
-			Play.Frames(1);
-			flames += Host.Objects().Count(g => g.name == "flame(Clone)");
-		}
-		Assert.Equal(enemies.Length, flames);
+		Assert.Equal(enemies.Length, Play.Spawned("flame(Clone)", 180));
 	}
 }
