@@ -67,127 +67,84 @@ public class Radar : MonoBehaviour
 
 	public virtual void drawBlip(GameObject go, Texture aTexture)
 	{
-		Vector3 vector = centerObject.position;
-		Vector3 vector2 = go.transform.position;
-		Debug.Log("Center position : " + vector + "Extart position : " + vector2);
-		float num = Vector3.Distance(vector, vector2);
-		float num2 = vector.x - vector2.x;
-		float num3 = vector.z - vector2.z;
-		// Bearing in degrees (57.29578 is 180/pi), offset by 270 and by the centre object's yaw so
-		// the plot turns with it.
-		float num4 = Mathf.Atan2(num2, num3) * 57.29578f - 270 - centerObject.eulerAngles.y;
-		// Converts polar to a screen offset; 0.0174532924 is pi/180. A target 10 units away at
-		// mapScale 0.3 lands 3 pixels from mapCenter.
-		float num5 = num * Mathf.Cos(num4 * 0.0174532924f);
-		float num6 = num * Mathf.Sin(num4 * 0.0174532924f);
-		num5 *= mapScale;
-		num6 *= mapScale;
+		Vector3 centerPos = centerObject.position;
+		Vector3 targetPos = go.transform.position;
+		Debug.Log("Center position : " + centerPos + "Extart position : " + targetPos);
+		float dist = Vector3.Distance(centerPos, targetPos);
+		float dx = centerPos.x - targetPos.x;
+		float dz = centerPos.z - targetPos.z;
+		// Bearing in degrees, offset by 270 and by the centre object's yaw so the plot turns with it.
+		float bearing = Mathf.Atan2(dx, dz) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
+		// Converts polar to a screen offset. A target 10 units away at mapScale 0.3 lands 3 pixels
+		// from mapCenter.
+		float blipX = dist * Mathf.Cos(bearing * Mathf.Deg2Rad);
+		float blipY = dist * Mathf.Sin(bearing * Mathf.Deg2Rad);
+		blipX *= mapScale;
+		blipY *= mapScale;
 		// Skips targets beyond half the map width in world units: a width of 120 at scale 0.3
 		// hides anything past 200 units.
-		if (!(num > mapWidth * 0.5f / mapScale))
+		if (!(dist > mapWidth * 0.5f / mapScale))
 		{
 			// The 6x6 rect's top-left corner sits on the point, so the blip is drawn just below
 			// and right of it.
-			GUI.DrawTexture(new Rect(mapCenter.x + num5, mapCenter.y + num6, 6, 6), aTexture);
+			GUI.DrawTexture(new Rect(mapCenter.x + blipX, mapCenter.y + blipY, 6, 6), aTexture);
 		}
 	}
 
 	public virtual void DrawBlipsForSniperEnemy()
 	{
-		var components = default(GameObject[]);
 		// Tags are looked up on every call; an empty result draws nothing.
-		components = GameObject.FindGameObjectsWithTag("SniperEnemy");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("SniperEnemy"))
 		{
-			GameObject gameObject = array[num];
-			var blip = blipSniper;
-			drawBlip(gameObject, blip);
+			drawBlip(go, blipSniper);
 		}
 	}
 
 	public virtual void DrawBlipsForPlayer()
 	{
-		var components = default(GameObject[]);
-		components = GameObject.FindGameObjectsWithTag("MainCamera");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera"))
 		{
-			GameObject gameObject = array[num];
-			var blipChasing = this.blipChasing;
-			drawBlip(gameObject, blipChasing);
+			drawBlip(go, blipChasing);
 		}
 	}
 
 	public virtual void DrawBlipsForPatrolEnemy()
 	{
-		var components = default(GameObject[]);
-		components = GameObject.FindGameObjectsWithTag("PatrolEnemy");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("PatrolEnemy"))
 		{
-			GameObject gameObject = array[num];
-			var aTexture = blip;
-			drawBlip(gameObject, aTexture);
+			drawBlip(go, blip);
 		}
 	}
 
 	public virtual void DrawBlipsForStaticEnemyGun()
 	{
-		var components = default(GameObject[]);
-		components = GameObject.FindGameObjectsWithTag("StaticEnemyGun");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("StaticEnemyGun"))
 		{
-			GameObject gameObject = array[num];
-			var aTexture = blip;
-			drawBlip(gameObject, aTexture);
+			drawBlip(go, blip);
 		}
 	}
 
 	public virtual void DrawBlipsForStaticEnemyRifle()
 	{
-		var components = default(GameObject[]);
-		components = GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("StaticEnemyRifle"))
 		{
-			GameObject gameObject = array[num];
-			var aTexture = blip;
-			drawBlip(gameObject, aTexture);
+			drawBlip(go, blip);
 		}
 	}
 
 	public virtual void DrawBlipsForSniperLyingEnemy()
 	{
-		var components = default(GameObject[]);
-		components = GameObject.FindGameObjectsWithTag("SniperLyingEnemy");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("SniperLyingEnemy"))
 		{
-			GameObject gameObject = array[num];
-			var aTexture = blipSniper;
-			drawBlip(gameObject, aTexture);
+			drawBlip(go, blipSniper);
 		}
 	}
 
 	public virtual void DrawBlipsForTankBody()
 	{
-		var components = default(GameObject[]);
-		components = GameObject.FindGameObjectsWithTag("TankBody");
-		int num = 0;
-		GameObject[] array = components;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("TankBody"))
 		{
-			GameObject gameObject = array[num];
-			var aTexture = blip;
-			drawBlip(gameObject, aTexture);
+			drawBlip(go, blip);
 		}
 	}
 
