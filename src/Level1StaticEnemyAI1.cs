@@ -154,7 +154,7 @@ public class Level1StaticEnemyAI1 : MonoBehaviour
 		// dead. Every Start resets it to 3.
 		PlayerPrefs.SetInt("staticenemyminihealthbar", 3);
 		PlayerPrefs.SetInt("healthless", 0);
-		base.gameObject.GetComponent<Rigidbody>().useGravity = true;
+		gameObject.GetComponent<Rigidbody>().useGravity = true;
 		player = GameObject.Find("Player").transform;
 		tempspeed = localSpeed;
 		if (!(_me))
@@ -216,7 +216,7 @@ public class Level1StaticEnemyAI1 : MonoBehaviour
 					}
 					if (!(Vector3.Distance(_me.position, player.position) <= attackDist))
 					{
-						base.gameObject.GetComponent<Rigidbody>().useGravity = true;
+						gameObject.GetComponent<Rigidbody>().useGravity = true;
 						if (!model.GetComponent<Animation>().IsPlaying("Daying_on_belt") && !model.GetComponent<Animation>().IsPlaying("Daying_on_back") && !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") && !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
 						{
 							model.GetComponent<Animation>().Stop(attackAnim.name);
@@ -365,7 +365,7 @@ public class Level1StaticEnemyAI1 : MonoBehaviour
 		{
 			Invoke("Spark", 0.5f);
 		}
-		base.gameObject.GetComponent<Rigidbody>().useGravity = true;
+		gameObject.GetComponent<Rigidbody>().useGravity = true;
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
 		if (model.GetComponent<Animation>().IsPlaying("hit1"))
 		{

@@ -151,7 +151,7 @@ public class SEAIgroup1 : MonoBehaviour
 		// Needs an object named "Player" in the scene, or this throws.
 		player = GameObject.Find("Player").transform;
 		tempspeed = localSpeed;
-		if (!(bool)_me)
+		if (!_me)
 		{
 			_me = transform;
 		}
@@ -222,8 +222,8 @@ public class SEAIgroup1 : MonoBehaviour
 				// Turns toward the player, then zeroes pitch and roll so only yaw changes.
 				model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
 				model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
-				Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+				Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
 				model.animation.Play(runAnim.name);
 				// The flag keeps ZombieRun to one pending call; Attack clears it.
 				if (!isZombieRun)
@@ -315,8 +315,8 @@ public class SEAIgroup1 : MonoBehaviour
 			model.animation[attackAnim.name].layer = 1;
 			model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
 			model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
-			Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+			Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
 			model.animation.Play(runAnim.name);
 			isZombieRun = false;
 			if (model.animation.IsPlaying(attackAnim.name))
@@ -327,10 +327,10 @@ public class SEAIgroup1 : MonoBehaviour
 				// camera, damage is turned off.
 				if (Physics.Raycast(transform.position + new Vector3(0f, 0.5f, 0f), direction, out hitInfo))
 				{
-					Vector3 vector2 = hitInfo.point - transform.position;
-					Vector3 vector3 = Vector3.Reflect(vector2, hitInfo.normal);
+					Vector3 incomingVec = hitInfo.point - transform.position;
+					Vector3 reflectVec = Vector3.Reflect(incomingVec, hitInfo.normal);
 					Debug.DrawLine(transform.position, hitInfo.point, Color.red);
-					Debug.DrawRay(hitInfo.point, vector3, Color.green);
+					Debug.DrawRay(hitInfo.point, reflectVec, Color.green);
 					if (hitInfo.collider.tag != "Player" && hitInfo.collider.tag != "MainCamera")
 					{
 						damageGO.SetActive(false);
@@ -367,8 +367,8 @@ public class SEAIgroup1 : MonoBehaviour
 	public virtual void ZombieHitPlayer()
 	{
 		// The int overload excludes the max, so 0 or 1 with even odds.
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		int zombieAudio = UnityEngine.Random.Range(0, 2);
+		if (zombieAudio == 0)
 		{
 			audio.PlayOneShot(zombieAttack1, 2f);
 		}
@@ -395,16 +395,16 @@ public class SEAIgroup1 : MonoBehaviour
 
 	public virtual void Spark()
 	{
-		GameObject gameObject = (GameObject)Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
+		GameObject clone = (GameObject)Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
 		// A delay of a few microseconds, so the flame lasts about one frame.
-		Destroy(gameObject, 7E-06f);
+		Destroy(clone, 7E-06f);
 	}
 
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject go = new GameObject("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = (AudioSource)go.AddComponent(typeof(AudioSource));
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.minDistance = 20f;
@@ -412,7 +412,7 @@ public class SEAIgroup1 : MonoBehaviour
 		audio.PlayOneShot(clip, 2f);
 		// The temporary object lives for the clip's length; the clip also plays on this object's
 		// own source.
-		Destroy(gameObject, clip.length);
+		Destroy(go, clip.length);
 		return audioSource;
 	}
 
@@ -423,12 +423,12 @@ public class SEAIgroup1 : MonoBehaviour
 			return;
 		}
 		isMachineFire = true;
-		Transform transform = Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform;
+		Transform instantiateBullet = Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform;
 		// Velocity in this enemy's local space: (-2.5, -4, 155) with bulletSpeed 5.
-		transform.rigidbody.velocity = this.transform.TransformDirection(new Vector3(-2.5f, -4f, bulletSpeed + 150f));
+		instantiateBullet.rigidbody.velocity = transform.TransformDirection(new Vector3(-2.5f, -4f, bulletSpeed + 150f));
 		// Keeps the bullet from hitting the shooter.
-		Physics.IgnoreCollision(transform.collider, collider, true);
-		Destroy(transform.gameObject, 2.5f);
+		Physics.IgnoreCollision(instantiateBullet.collider, collider, true);
+		Destroy(instantiateBullet.gameObject, 2.5f);
 		nextFire = Time.time + fireRate;
 		countBullets++;
 		// A burst of 15 shots, then a pause until the whole second of Time.time plus 3: at 42.7,

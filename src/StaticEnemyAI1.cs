@@ -161,7 +161,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 				model.GetComponent<Animation>().Stop(attackAnim.name);
 				model.GetComponent<Animation>().Play(idleAnim.name);
 			}
-			else if (!(Vector3.Distance(playerForDist.position, enemyForDist.position) > (float)enemyActivationDistance))
+			else if (!(Vector3.Distance(playerForDist.position, enemyForDist.position) > enemyActivationDistance))
 			{
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
 				if (!model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || !model.GetComponent<Animation>().IsPlaying("Daying_on_back") || !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
@@ -189,8 +189,8 @@ public class StaticEnemyAI1 : MonoBehaviour
 						model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
 						// Moves along the model's facing. At localSpeed 5 and 60 frames per second
 						// that is about 0.083 units per frame.
-						Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-						GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + vector * Time.deltaTime);
+						Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+						GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
 						model.GetComponent<Animation>().Play(runAnim.name);
 						if (!isZombieRun)
 						{
@@ -233,9 +233,9 @@ public class StaticEnemyAI1 : MonoBehaviour
 		{
 			return;
 		}
-		// The cast truncates, so the pause ends on a whole second. Ending a burst at Time.time
+		// BulletFire stores a whole second, so the pause ends on one. Ending a burst at Time.time
 		// 10.7 gives 13, a pause of 2.3 seconds.
-		if (!(Time.time <= (float)stopMiniTankFireing))
+		if (!(Time.time <= stopMiniTankFireing))
 		{
 			Invoke("BulletFire", 0f);
 		}
@@ -253,23 +253,23 @@ public class StaticEnemyAI1 : MonoBehaviour
 		}
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
 		model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
-		Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + vector * Time.deltaTime);
+		Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
 		model.GetComponent<Animation>().Play(runAnim.name);
 		// Lets the next approach schedule ZombieRun again.
 		isZombieRun = false;
 		if (model.GetComponent<Animation>().IsPlaying(attackAnim.name))
 		{
-			Vector3 vector2 = player.position - base.transform.position;
+			Vector3 direction = player.position - transform.position;
 			RaycastHit hitInfo = default(RaycastHit);
 			// Cast from half a unit above the pivot toward the player. Only the first collider hit
 			// counts, so anything in between blocks the damage.
-			if (Physics.Raycast(base.transform.position + new Vector3(0f, 0.5f, 0f), vector2, out hitInfo))
+			if (Physics.Raycast(transform.position + new Vector3(0f, 0.5f, 0f), direction, out hitInfo))
 			{
-				Vector3 vector3 = hitInfo.point - base.transform.position;
-				Vector3 vector4 = Vector3.Reflect(vector3, hitInfo.normal);
-				Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-				Debug.DrawRay(hitInfo.point, vector4, Color.green);
+				Vector3 incomingVec = hitInfo.point - transform.position;
+				Vector3 reflectVec = Vector3.Reflect(incomingVec, hitInfo.normal);
+				Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+				Debug.DrawRay(hitInfo.point, reflectVec, Color.green);
 				if (hitInfo.collider.tag == "Player" || hitInfo.collider.tag == "MainCamera")
 				{
 					// Applied every frame the ray reaches the player while the attack clip plays,
@@ -289,8 +289,8 @@ public class StaticEnemyAI1 : MonoBehaviour
 
 	public virtual void ZombieHitPlayer()
 	{
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		int zombieAudio = UnityEngine.Random.Range(0, 2);
+		if (zombieAudio == 0)
 		{
 			GetComponent<AudioSource>().PlayOneShot(zombieAttack1, 2f);
 		}
@@ -317,8 +317,8 @@ public class StaticEnemyAI1 : MonoBehaviour
 
 	public virtual void Spark()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
-		UnityEngine.Object.Destroy(gameObject, 7E-06f);
+		GameObject clone = UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
+		UnityEngine.Object.Destroy(clone, 7E-06f);
 		// Reschedules itself, so once started it spawns a flame every 25 seconds.
 		Invoke("Spark", 25f);
 	}
@@ -329,15 +329,15 @@ public class StaticEnemyAI1 : MonoBehaviour
 	/// </summary>
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject go = new GameObject("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = (AudioSource)go.AddComponent(typeof(AudioSource));
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.minDistance = 20f;
 		audioSource.Play();
 		GetComponent<AudioSource>().PlayOneShot(clip, 2f);
-		UnityEngine.Object.Destroy(gameObject, clip.length);
+		UnityEngine.Object.Destroy(go, clip.length);
 		return audioSource;
 	}
 
@@ -347,13 +347,13 @@ public class StaticEnemyAI1 : MonoBehaviour
 		if (!(Time.time <= nextFire))
 		{
 			isMachineFire = true;
-			Transform transform = (UnityEngine.Object.Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform);
+			Transform instantiateBullet = UnityEngine.Object.Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform;
 			// The velocity is in this object's local space, not bulletPosition's or model's: 155
 			// forward and 4 to the left.
-			transform.GetComponent<Rigidbody>().velocity = base.transform.TransformDirection(new Vector3(-4f, 0f, bulletSpeed + 150f));
+			instantiateBullet.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(-4f, 0f, bulletSpeed + 150f));
 			// Keeps the bullet from colliding with the enemy that fired it.
-			UnityEngine.Physics.IgnoreCollision(transform.GetComponent<Collider>(), GetComponent<Collider>(), true);
-			UnityEngine.Object.Destroy(transform.gameObject, 2.5f);
+			UnityEngine.Physics.IgnoreCollision(instantiateBullet.GetComponent<Collider>(), GetComponent<Collider>(), true);
+			UnityEngine.Object.Destroy(instantiateBullet.gameObject, 2.5f);
 			nextFire = Time.time + fireRate;
 			countBullets++;
 			// After 15 bullets the counter resets and Attack skips BulletFire until

@@ -176,7 +176,7 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 			}
 			// Both the distance test and "enemy2active" must pass; otherwise the else branch
 			// freezes the body.
-			if (!(Vector3.Distance(playerForDist.position, enemyForDist.position) > (float)enemyActivationDistanceG1) && PlayerPrefs.GetInt("enemy2active") == 1)
+			if (!(Vector3.Distance(playerForDist.position, enemyForDist.position) > enemyActivationDistanceG1) && PlayerPrefs.GetInt("enemy2active") == 1)
 			{
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
 				if (!model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || !model.GetComponent<Animation>().IsPlaying("Daying_on_back") || !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
@@ -200,8 +200,8 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 						// second; the next line keeps only yaw.
 						model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
 						model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
-						Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-						GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + vector * Time.deltaTime);
+						Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+						GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
 						model.GetComponent<Animation>().Play(runAnim.name);
 						if (!isZombieRun)
 						{
@@ -273,7 +273,7 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 			{
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			}
-			if (!SPlayerRotation.isPause && !(Vector3.Distance(playerForDist.position, base.transform.position) >= attackDist) && !(PlayerProperties.playerHealth <= 0))
+			if (!SPlayerRotation.isPause && !(Vector3.Distance(playerForDist.position, transform.position) >= attackDist) && !(PlayerProperties.playerHealth <= 0))
 			{
 			}
 		}
@@ -332,21 +332,21 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 		// Set on every attack frame. Update puts it back to 0 once the count reaches 0.
 		PlayerPrefs.SetInt("healthless", 1);
 		model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
-		Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + vector * Time.deltaTime);
+		Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+		GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
 		model.GetComponent<Animation>().Play(runAnim.name);
 		isZombieRun = false;
 		if (model.GetComponent<Animation>().IsPlaying(attackAnim.name))
 		{
-			Vector3 vector2 = player.position - base.transform.position;
+			Vector3 direction = player.position - transform.position;
 			RaycastHit hitInfo = default(RaycastHit);
 			// Here the ray only draws debug lines; this class does not change player health.
-			if (Physics.Raycast(base.transform.position + new Vector3(0f, 0.5f, 0f), vector2, out hitInfo))
+			if (Physics.Raycast(transform.position + new Vector3(0f, 0.5f, 0f), direction, out hitInfo))
 			{
-				Vector3 vector3 = hitInfo.point - base.transform.position;
-				Vector3 vector4 = Vector3.Reflect(vector3, hitInfo.normal);
-				Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-				Debug.DrawRay(hitInfo.point, vector4, Color.green);
+				Vector3 incomingVec = hitInfo.point - transform.position;
+				Vector3 reflectVec = Vector3.Reflect(incomingVec, hitInfo.normal);
+				Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+				Debug.DrawRay(hitInfo.point, reflectVec, Color.green);
 			}
 		}
 		if (!isZombieHit)
@@ -359,7 +359,7 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 
 	public virtual void ZombieHitPlayer()
 	{
-		int num = UnityEngine.Random.Range(0, 2);
+		int zombieAudio = UnityEngine.Random.Range(0, 2);
 		// Always plays zombieAttack1, and only when the sound setting is on.
 		if (PlayerPrefs.GetString("SoundOn") == "True")
 		{
@@ -384,24 +384,24 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 
 	public virtual void Spark()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
-		UnityEngine.Object.Destroy(gameObject, 7E-06f);
+		GameObject clone = UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
+		UnityEngine.Object.Destroy(clone, 7E-06f);
 		// Reschedules itself every 25 seconds once started.
 		Invoke("Spark", 25f);
 	}
 
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject go = new GameObject("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = (AudioSource)go.AddComponent(typeof(AudioSource));
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.minDistance = 20f;
 		audioSource.Play();
 		// Besides the temporary object, this object's own source also plays the clip at volume 2.
 		GetComponent<AudioSource>().PlayOneShot(clip, 2f);
-		UnityEngine.Object.Destroy(gameObject, clip.length);
+		UnityEngine.Object.Destroy(go, clip.length);
 		return audioSource;
 	}
 
@@ -411,12 +411,12 @@ public class StaticEnemyAIgroup1 : MonoBehaviour
 		if (!(Time.time <= nextFire))
 		{
 			isMachineFire = true;
-			Transform transform = (UnityEngine.Object.Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform);
+			Transform instantiateBullet = UnityEngine.Object.Instantiate(bullet, bulletPosition.position, bulletPosition.rotation) as Transform;
 			// Local to this object: 1005 forward, 33 down and 5 to the left.
-			transform.GetComponent<Rigidbody>().velocity = base.transform.TransformDirection(new Vector3(-5f, -33f, bulletSpeed + 1000f));
+			instantiateBullet.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(-5f, -33f, bulletSpeed + 1000f));
 			// Keeps the bullet from hitting the enemy that fired it.
-			UnityEngine.Physics.IgnoreCollision(transform.GetComponent<Collider>(), GetComponent<Collider>(), true);
-			UnityEngine.Object.Destroy(transform.gameObject, 2.5f);
+			UnityEngine.Physics.IgnoreCollision(instantiateBullet.GetComponent<Collider>(), GetComponent<Collider>(), true);
+			UnityEngine.Object.Destroy(instantiateBullet.gameObject, 2.5f);
 			nextFire = Time.time + fireRate;
 			countBullets++;
 			// Resets after every 15 bullets. stopMiniTankFireing gets Time.time plus 3, truncated

@@ -139,7 +139,7 @@ public class StaticEnemyAIgroup3 : MonoBehaviour
 		gameObject.rigidbody.useGravity = true;
 		player = GameObject.Find("Player").transform;
 		tempspeed = localSpeed;
-		if (!(bool)_me)
+		if (!_me)
 			_me = transform;
 		model.animation[attackAnim.name].wrapMode = WrapMode.Loop;
 		model.animation[idleAnim.name].wrapMode = WrapMode.Once;
@@ -169,7 +169,7 @@ public class StaticEnemyAIgroup3 : MonoBehaviour
 				}
 			// Both conditions are required. The activation distance is static, so it is shared by
 			// every instance.
-			if (Vector3.Distance(playerForDist.position, enemyForDist.position) <= (float)enemyActivationDistanceG1 && PlayerPrefs.GetInt("enemy4") == 1)
+			if (Vector3.Distance(playerForDist.position, enemyForDist.position) <= enemyActivationDistanceG1 && PlayerPrefs.GetInt("enemy4") == 1)
 			{
 				rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
 				if (!model.animation.IsPlaying("Daying_on_belt") || !model.animation.IsPlaying("Daying_on_back") || !model.animation.IsPlaying("MG_Die_on_back") || !model.animation.IsPlaying("MG_Die_on_back"))
@@ -289,7 +289,7 @@ public class StaticEnemyAIgroup3 : MonoBehaviour
 			return;
 		// Fires only after a burst pause has ended. stopMiniTankFireing starts at 0, so the first
 		// burst is not delayed.
-		if (!(Time.time <= (float)stopMiniTankFireing))
+		if (!(Time.time <= stopMiniTankFireing))
 			Invoke("BulletFire", 0f);
 		model.animation.Play(attackAnim.name);
 		if (!IsInvoking("Spark")) Invoke("Spark", 0.5f);
