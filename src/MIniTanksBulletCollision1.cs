@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -31,7 +30,7 @@ public class MIniTanksBulletCollision1 : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision other)
 	{
-		print(RuntimeServices.op_Addition("minitank bullet is hitting:    ", other.gameObject.tag));
+		print("minitank bullet is hitting:    " + other.gameObject.tag);
 		if (other.gameObject.tag == "Player" || other.gameObject.tag == "Capsule" || other.gameObject.tag == "MainCamera" || other.gameObject.tag == "TankBody")
 		{
 			isDrawBloodTexture = true;
