@@ -74,17 +74,17 @@ public class sniperkitplay : MonoBehaviour {
 		GUI.skin = guiSkin; 
 	
 	
-		float healthImu;
+		float healthbarWidth;
 		// Health 1000 counts as full and uses currentHealth, set to 100 in Start. Otherwise, 500
 		// health at width 360 gives 500/1000*360/1.23, about 146 pixels.
 		if (PlayerProperties.playerHealth == 1000)
 		{
-			healthImu = currentHealth/100*(float)btnHealthWidth/1.23f;
+			healthbarWidth = currentHealth/100*btnHealthWidth/1.23f;
 		}
 		else
 		{
 			currentHealth = PlayerProperties.playerHealth;
-			healthImu = currentHealth/1000*(float)btnHealthWidth/1.23f;
+			healthbarWidth = currentHealth/1000*btnHealthWidth/1.23f;
 		}
 
 		if(isPaused == true )
@@ -169,7 +169,7 @@ public class sniperkitplay : MonoBehaviour {
 				GUI.DrawTexture(new Rect(SW-SH*0.20f,SH*0.401f,SH*0.20f,SH*0.20f),snipper);
 		
 				// The fill is drawn before the frame so the frame lies over it.
-				GUI.DrawTexture(new Rect(SH*0.228f,btnHealthY+btnHealthY*0.82f,healthImu,btnHealthHeight-btnHealthHeight*2),clockFG);
+				GUI.DrawTexture(new Rect(SH*0.228f,btnHealthY+btnHealthY*0.82f,healthbarWidth,btnHealthHeight-btnHealthHeight*2),clockFG);
 			
 				GUI.DrawTexture(new Rect(btnHealthX,btnHealthY,btnHealthWidth*0.98f,btnHealthHeight+Screen.height*0.022f),clockBG);
 			
