@@ -336,10 +336,10 @@ public class SEAIgroup2 : MonoBehaviour {
 			// blocking it turns damageGO off.
 			if (Physics.Raycast (transform.position + new Vector3(0, .5f, 0),fwd, out hit)) {
 				
-				var v = hit.point - transform.position;
-				var d = Vector3.Reflect(v, hit.normal);
+				var incomingVec = hit.point - transform.position;
+				var reflectVec = Vector3.Reflect(incomingVec, hit.normal);
 				Debug.DrawLine (transform.position, hit.point, Color.red);
-				Debug.DrawRay (hit.point, d, Color.green);
+				Debug.DrawRay (hit.point, reflectVec, Color.green);
 				if(!(hit.collider.tag == "Player" || hit.collider.tag == "MainCamera") )
 					damageGO.SetActive(false);
 				
@@ -370,8 +370,8 @@ public class SEAIgroup2 : MonoBehaviour {
 	public virtual void  ZombieHitPlayer (){
 		// The int overload excludes the upper bound, so this yields 0 or 1, an even split between
 		// the two sounds.
-		var Element = Random.Range (0, 2);
-		if (Element == 0) {
+		var zombieAudio = Random.Range (0, 2);
+		if (zombieAudio == 0) {
 			this.audio.PlayOneShot (zombieAttack1, 2);
 		} else {
 			this.audio.PlayOneShot (zombieAttack2, 2);
@@ -391,10 +391,10 @@ public class SEAIgroup2 : MonoBehaviour {
 	}
 
 	public virtual void  Spark (){		
-		GameObject lazer;
-		lazer = (GameObject)Instantiate( flame, flamePos.transform.position,flamePos.transform.rotation);	
+		GameObject clone;
+		clone = (GameObject)Instantiate( flame, flamePos.transform.position,flamePos.transform.rotation);	
 		// The flame object lives only a few microseconds, so it shows for about one frame.
-		Destroy (lazer, 7.0e-06f);	
+		Destroy (clone, 7.0e-06f);	
 		// Each Spark reschedules itself every 25 s; Attack queues the first call only while none is
 		// pending.
 		Invoke("Spark", 25);

@@ -273,10 +273,10 @@ public class SEAIgroup4 : MonoBehaviour {
 			// The ray starts 0.5 units above the pivot so it clears the ground. The debug lines
 			// show only in the editor.
 			if (Physics.Raycast(transform.position + new Vector3(0, 0.5f, 0), forward, out hit)) {
-				Vector3 used = hit.point - transform.position;
-				Vector3 secondImpact = Vector3.Reflect(used, hit.normal);
+				Vector3 incomingVec = hit.point - transform.position;
+				Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
 				Debug.DrawLine(transform.position, hit.point, Color.red);
-				Debug.DrawRay(hit.point, secondImpact, Color.green);
+				Debug.DrawRay(hit.point, reflectVec, Color.green);
 
 				if (hit.collider.tag == "Player" || hit.collider.tag == "MainCamera") {
 					
@@ -309,8 +309,8 @@ public class SEAIgroup4 : MonoBehaviour {
 	public virtual void  ZombieHitPlayer (){
 		// The integer Random.Range excludes its upper bound, so each attack clip gets half the
 		// picks.
-		int num = Random.Range(0, 2);
-		if (num == 0) {
+		int zombieAudio = Random.Range(0, 2);
+		if (zombieAudio == 0) {
 			audio.PlayOneShot (zombieAttack1, 2);
 		} else {
 				audio.PlayOneShot (zombieAttack2, 2);

@@ -319,8 +319,8 @@ public class SEAIgroup5 : MonoBehaviour {
 	}
 	public void Spark ()
 	{
-		GameObject g = (GameObject)Instantiate (flame, flamePos.transform.position, flamePos.transform.rotation);
-		Destroy(g, 0.000007f);
+		GameObject clone = (GameObject)Instantiate (flame, flamePos.transform.position, flamePos.transform.rotation);
+		Destroy(clone, 0.000007f);
 	}
 
 	public AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume)

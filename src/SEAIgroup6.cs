@@ -382,14 +382,14 @@ public class SEAIgroup6 : MonoBehaviour
    			
    			
 			isMachineFire=true;
-       		Transform retVal = UnityEngine.Object.Instantiate(bullet,bulletPosition.position, bulletPosition.rotation) as Transform;
+       		Transform instantiateBullet = UnityEngine.Object.Instantiate(bullet,bulletPosition.position, bulletPosition.rotation) as Transform;
        		// The velocity is in this object's local space: slightly left (-2.5), downward (-4)
        		// and forward at 155.
-       		retVal.rigidbody.velocity = transform.TransformDirection(new Vector3(-2.5f, -4, bulletSpeed + 150));
+       		instantiateBullet.rigidbody.velocity = transform.TransformDirection(new Vector3(-2.5f, -4, bulletSpeed + 150));
        		
 		    // Keeps the bullet from colliding with the enemy that fired it.
-		    Physics.IgnoreCollision(retVal.collider, collider);
-		    UnityEngine.Object.Destroy(retVal.gameObject, 2.5f); 
+		    Physics.IgnoreCollision(instantiateBullet.collider, collider);
+		    UnityEngine.Object.Destroy(instantiateBullet.gameObject, 2.5f); 
 		    nextFire = Time.time + fireRate; 
 		    countBullets++;
 		    

@@ -318,10 +318,10 @@ public GameObject damageGO;
 			RaycastHit hit; 
 			if (Physics.Raycast (transform.position+new Vector3(0,0.5f,0), fwd, out hit))			
 			{ 
-				Vector3 d = hit.point - transform.position;
-				Vector3 f = Vector3.Reflect(d, hit.normal);
+				Vector3 incomingVec = hit.point - transform.position;
+				Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
 				Debug.DrawLine(transform.position, hit.point, Color.red);
-				Debug.DrawRay(hit.point, f, Color.green);
+				Debug.DrawRay(hit.point, reflectVec, Color.green);
 				if (hit.collider.tag !="Player" && hit.collider.tag !="MainCamera")
 					damageGO.SetActive(false);
 			}
@@ -377,9 +377,9 @@ public GameObject damageGO;
 	}
 	
 	public virtual void Spark(){
-		GameObject ins = (GameObject)Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
+		GameObject clone = (GameObject)Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
 		// The flash lasts only until about the next frame.
-		Destroy(ins,0.0000070f);	
+		Destroy(clone,0.0000070f);	
 		}
 	
 	// One-shot sound

@@ -241,9 +241,9 @@ public AnimationClip attackAnim;
 	}
 	
 	public virtual void Spark(){
-		GameObject ins = (GameObject)Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
+		GameObject clone = (GameObject)Instantiate(flame,flamePos.transform.position,flamePos.transform.rotation);
 		// Once called, Spark reschedules itself, so a flash appears every 25 seconds.
-		Destroy(ins,0.00000007f);	
+		Destroy(clone,0.00000007f);	
 		print("Spark");
 		Invoke("Spark",25f);
 		}

@@ -309,10 +309,10 @@ public class StaticEnemyAIgroup3 : MonoBehaviour
 			// on gameplay.
 			if (Physics.Raycast(transform.position + new Vector3(0f, 0.5f, 0f), directionOfPlayer, out hit))
 			{
-				Vector3 resultFromPlayerWhenCollidingWithEnemy = hit.point - transform.position;
-				Vector3 del = Vector3.Reflect(resultFromPlayerWhenCollidingWithEnemy, hit.normal);
+				Vector3 incomingVec = hit.point - transform.position;
+				Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
 				Debug.DrawLine(transform.position, hit.point, Color.red);
-				Debug.DrawRay(hit.point, del, Color.green);
+				Debug.DrawRay(hit.point, reflectVec, Color.green);
 			}
 		}
 		// Limits the attack sound to one per second. ZombieHitPlayer clears the flag.

@@ -302,8 +302,8 @@ public void ForDrawingBloodTexture()
 
 public void Spark()
 {
-		GameObject suzanne = (GameObject)Instantiate( flame, flamePos.transform.position, flamePos.transform.rotation );
-		Destroy( suzanne, 0.000007f );
+		GameObject clone = (GameObject)Instantiate( flame, flamePos.transform.position, flamePos.transform.rotation );
+		Destroy( clone, 0.000007f );
 		Invoke("Spark",25);
 }
 

@@ -324,13 +324,13 @@ public class StaticEnemyAIgroup6 : MonoBehaviour
 
         if (model.animation.IsPlaying(attackAnim.name))
 		{
-			Vector3 incomPos = player.position - transform.position;
+			Vector3 direction = player.position - transform.position;
 			RaycastHit Hit;
-			if (Physics.Raycast (transform.position + new Vector3 (0.0f, 0.5f, 0.0f), incomPos, out Hit)) {
-				Vector3 inx = Hit.point - transform.position;
-				Vector3 or = Vector3.Reflect (inx, Hit.normal);
+			if (Physics.Raycast (transform.position + new Vector3 (0.0f, 0.5f, 0.0f), direction, out Hit)) {
+				Vector3 incomingVec = Hit.point - transform.position;
+				Vector3 reflectVec = Vector3.Reflect (incomingVec, Hit.normal);
 				Debug.DrawLine (transform.position, Hit.point, Color.red);
-				Debug.DrawRay(Hit.point, or, Color.green);
+				Debug.DrawRay(Hit.point, reflectVec, Color.green);
 			}
 			
 		}
