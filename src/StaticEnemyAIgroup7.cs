@@ -158,123 +158,114 @@ public class StaticEnemyAIgroup7 : MonoBehaviour
 			rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			model.animation.Stop();
 		}
+		else if (PlayerFire.isPause)
+		{
+			model.animation.Stop();
+			rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+		}
 		else
 		{
-			if (PlayerFire.isPause)
+			if ((model.transform.animation.IsPlaying("hit1") || model.transform.animation.IsPlaying("fallBack") || model.transform.animation.IsPlaying("fallToFace")) && PlayerFire.isPause)
 			{
 				model.animation.Stop();
 				rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+				return;
 			}
-			else
+			if (Vector3.Distance(playerForDist.position, enemyForDist.position) <= enemyActivationDistanceG1 && PlayerPrefs.GetInt("enemy8") == 1)
 			{
-				if (model.transform.animation.IsPlaying("hit1") || model.transform.animation.IsPlaying("fallBack") || model.transform.animation.IsPlaying("fallToFace"))
+				rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
+				if (!model.animation.IsPlaying("Daying_on_belt") || !model.animation.IsPlaying("Daying_on_back") || !model.animation.IsPlaying("MG_Die_on_back") || !model.animation.IsPlaying("MG_Die_on_back"))
 				{
-					if (PlayerFire.isPause)
+					rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
+				}
+				if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_back"))
+				{
+					rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+					damageGO.SetActive(false);
+				}
+				if (Vector3.Distance(_me.position, player.position) > attackDist)
+				{
+					gameObject.rigidbody.useGravity = true;
+					if (!model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("Daying_on_back") && !model.animation.IsPlaying("MG_Die_on_back") && !model.animation.IsPlaying("MG_Die_on_back"))
 					{
-						model.animation.Stop();
-						rigidbody.constraints = RigidbodyConstraints.FreezeAll;
-						return;
+						model.animation.Stop(attackAnim.name);
+						// tempspeed keeps the inspector speed so it can be restored after
+						// attacking sets localSpeed to 0.
+						localSpeed = tempspeed;
+						isZombieHitPlayer = false;
+						model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
+						// Keeps only the yaw so the model never tilts when the player stands
+						// higher or lower.
+						model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
+						Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
+						// Moves localSpeed units per second along the model's facing; at 5 and
+						// 60 fps that is about 0.08 units a frame.
+						rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+						model.animation.Play(runAnim.name);
+						if (!isZombieRun)
+						{
+							isZombieRun = true;
+							// isZombieRun stops this from being rescheduled every frame;
+							// Attack clears it.
+							Invoke("ZombieRun", 0.5f);
+						}
 					}
 				}
-				if (Vector3.Distance(playerForDist.position, enemyForDist.position) <= enemyActivationDistanceG1 && PlayerPrefs.GetInt("enemy8") == 1)
+				else if (Vector3.Distance(_me.position, player.position) <= attackDist)
 				{
-					rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-					if (!model.animation.IsPlaying("Daying_on_belt") || !model.animation.IsPlaying("Daying_on_back") || !model.animation.IsPlaying("MG_Die_on_back") || !model.animation.IsPlaying("MG_Die_on_back"))
-					{
-						rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
-					}
+					// A speed of zero keeps the MovePosition inside Attack from moving the
+					// enemy while it fires.
+					localSpeed = 0f;
 					if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_back"))
 					{
-						rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+						model.animation.Stop(attackAnim.name);
+					}
+					Attack();
+					PlayerPrefs.SetInt("hb8active", 1);
+					rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+					if (PlayerPrefs.GetInt("staticenemyminihealthbar8") == 2 && checkforscore)
+					{
+						enemyscore.text = "+100";
+						// The popup climbs 0.1 units every frame until its Invoke clears
+						// it; at 60 fps that is about 9 units over the 1.5 s.
+						enemyscore.transform.Translate(Vector3.up * 0.1f);
+						Invoke("scoredisappear", 1.5f);
+					}
+					if (PlayerPrefs.GetInt("staticenemyminihealthbar8") == 1 && checkforscore2)
+					{
+						enemyscore2.text = "+100";
+						enemyscore2.transform.Translate(Vector3.up * 0.1f);
+						Invoke("scoredisappear2", 1.5f);
+					}
+					if (PlayerPrefs.GetInt("staticenemyminihealthbar8") == 0)
+					{
 						damageGO.SetActive(false);
-					}
-					if (Vector3.Distance(_me.position, player.position) > attackDist)
-					{
-						gameObject.rigidbody.useGravity = true;
-						if (!model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("Daying_on_back") && !model.animation.IsPlaying("MG_Die_on_back") && !model.animation.IsPlaying("MG_Die_on_back"))
-						{
-							model.animation.Stop(attackAnim.name);
-							// tempspeed keeps the inspector speed so it can be restored after
-							// attacking sets localSpeed to 0.
-							localSpeed = tempspeed;
-							isZombieHitPlayer = false;
-							model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
-							// Keeps only the yaw so the model never tilts when the player stands
-							// higher or lower.
-							model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
-							Vector3 forward = model.TransformDirection(0f, 0f, localSpeed);
-							// Moves localSpeed units per second along the model's facing; at 5 and
-							// 60 fps that is about 0.08 units a frame.
-							rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
-							model.animation.Play(runAnim.name);
-							if (!isZombieRun)
-							{
-								isZombieRun = true;
-								// isZombieRun stops this from being rescheduled every frame;
-								// Attack clears it.
-								Invoke("ZombieRun", 0.5f);
-							}
-						}
-					}
-					else
-					{
-						if (Vector3.Distance(_me.position, player.position) <= attackDist)
-						{
-							// A speed of zero keeps the MovePosition inside Attack from moving the
-							// enemy while it fires.
-							localSpeed = 0f;
-							if (model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_back"))
-							{
-								model.animation.Stop(attackAnim.name);
-							}
-							Attack();
-							PlayerPrefs.SetInt("hb8active", 1);
-							rigidbody.constraints = RigidbodyConstraints.FreezeAll;
-							if (PlayerPrefs.GetInt("staticenemyminihealthbar8") == 2 && checkforscore)
-							{
-								enemyscore.text = "+100";
-								// The popup climbs 0.1 units every frame until its Invoke clears
-								// it; at 60 fps that is about 9 units over the 1.5 s.
-								enemyscore.transform.Translate(Vector3.up * 0.1f);
-								Invoke("scoredisappear", 1.5f);
-							}
-							if (PlayerPrefs.GetInt("staticenemyminihealthbar8") == 1 && checkforscore2)
-							{
-								enemyscore2.text = "+100";
-								enemyscore2.transform.Translate(Vector3.up * 0.1f);
-								Invoke("scoredisappear2", 1.5f);
-							}
-							if (PlayerPrefs.GetInt("staticenemyminihealthbar8") == 0)
-							{
-								damageGO.SetActive(false);
-                                if (checkforscore3)
-                                {
-                                    enemyscore3.text = "+100";
-                                    enemyscore3.transform.Translate(Vector3.up * 0.1f);
-                                    Invoke("scoredisappear3", 1.5f);
-                                    // Attack above sets healthless to 1 every frame, so clearing
-                                    // it after that call leaves it 0 for this frame.
-                                    PlayerPrefs.SetInt("healthless", 0);
-                                    // PlayEnemyDeathSound clears playdeathSound, so frames that
-                                    // repeat this branch before scoredisappear3 runs do not queue
-                                    // the sound again.
-                                    if (playdeathSound)
-                                        Invoke("PlayEnemyDeathSound", 0f);
-                                }
-								
-							}
-						}
-						else
-						{
-							model.animation[attackAnim.name].layer = -1;
-							localSpeed = tempspeed;
-						}
+                        if (checkforscore3)
+                        {
+                            enemyscore3.text = "+100";
+                            enemyscore3.transform.Translate(Vector3.up * 0.1f);
+                            Invoke("scoredisappear3", 1.5f);
+                            // Attack above sets healthless to 1 every frame, so clearing
+                            // it after that call leaves it 0 for this frame.
+                            PlayerPrefs.SetInt("healthless", 0);
+                            // PlayEnemyDeathSound clears playdeathSound, so frames that
+                            // repeat this branch before scoredisappear3 runs do not queue
+                            // the sound again.
+                            if (playdeathSound)
+                                Invoke("PlayEnemyDeathSound", 0f);
+                        }
+						
 					}
 				}
 				else
 				{
-					rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+					model.animation[attackAnim.name].layer = -1;
+					localSpeed = tempspeed;
 				}
+			}
+			else
+			{
+				rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			}
 		}
 	}
